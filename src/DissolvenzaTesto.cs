@@ -1,0 +1,48 @@
+using UnityEngine;
+
+public class DissolvenzaTesto : MonoBehaviour {
+
+	public string tempTesto;
+	bool aumenta, diminuisci;
+	public float velocita;
+	float t;
+	Color alphauno, alphazero;
+	
+	void Start () {
+		alphauno = new Color (GetComponent<TextMesh> ().color.r, GetComponent<TextMesh> ().color.g, GetComponent<TextMesh> ().color.b, 1);
+		alphazero = new Color (GetComponent<TextMesh> ().color.r, GetComponent<TextMesh> ().color.g, GetComponent<TextMesh> ().color.b, 0);
+		diminuisci = true;
+		if (gameObject.name == "AvvisoRicompensa") {
+			if (PlayerPrefs.GetInt("Lingua") == 1) {
+				tempTesto = "(solo in modalità infinito-a tempo)";
+			} else {
+				tempTesto = "(just in unlimited and timed mode)";
+			}
+		}
+	}
+
+	void Update () {
+		if (tempTesto != GetComponent<TextMesh> ().text && diminuisci == true) {
+			GetComponent<TextMesh> ().color = Color.Lerp (alphauno, alphazero, t);
+			t += Time.deltaTime * velocita;
+			if (GetComponent<TextMesh> ().color == alphazero) {
+				t = 0;
+				diminuisci = false;
+				aumenta = true;
+				GetComponent<TextMesh> ().text = tempTesto;
+			}
+		}
+
+		if (aumenta == true) {
+			GetComponent<TextMesh> ().color = Color.Lerp (alphazero, alphauno, t);
+			t += Time.deltaTime * velocita ;
+			if (GetComponent<TextMesh> ().color == alphauno) {
+				t = 0;
+				aumenta = false;
+				diminuisci = true;
+			}
+		}
+	
+	}
+
+}

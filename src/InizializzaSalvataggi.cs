@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class InizializzaSalvataggi : MonoBehaviour {
+
+	void Start () {
+	}
+
+	void Update () {}
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class TutorialAncora : MonoBehaviour {
+
+	void Start () {
+	}
+
+	void Update () {
+	
+	}
+}
