@@ -1008,6 +1008,7 @@ public class GrigliaDiGioco : MonoBehaviour, MPUpdateListener
                             float crediti = PlayerPrefs.GetInt("PuntiEffettuatiTemp");
                             crediti = crediti / 100000;
                             PlayerPrefs.SetInt("Crediti", PlayerPrefs.GetInt("Crediti") + System.Convert.ToInt32(crediti));
+                            PlayerPrefs.SetInt("PuntiEffettuatiTemp", 0);
                         }
                     }
                     if (hit.collider.gameObject.GetComponent<SpriteRenderer>().sprite == spriteMacchia)

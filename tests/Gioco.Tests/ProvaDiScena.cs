@@ -18,6 +18,47 @@ public abstract class ProvaDiScena
         return camera;
     }
 
+    // La scena della partita infinita costruita dall'avvio (prima: ritocchi prima che parta),
+    // pronta a ricevere tocchi.
+    protected static GrigliaDiGioco Griglia(Action<GrigliaDiGioco> prima = null)
+    {
+        GrigliaDiGioco griglia = null;
+        Host.BuildScene(() =>
+        {
+            griglia = PartitaInfinito.Costruisci();
+            prima?.Invoke(griglia);
+        }, PartitaInfinito.Scena);
+        Host.Run(1);
+        return griglia;
+    }
+
+    // Nessun bonus compare a caso: le prove li mettono dove servono.
+    protected static GrigliaDiGioco GrigliaSenzaBonus(Action<GrigliaDiGioco> prima = null)
+    {
+        GrigliaDiGioco g = Griglia(prima);
+        g.possibilitaRiga = g.possibilitaColonna = g.possibilitaTutto = g.possibilitaMolti = g.possibilitaNuke = g.possibilitaMeno = 0;
+        g.possibilitaCarro = g.possibilitaQuad = g.possibilitaUno = g.possibilitaQuattro = g.possibilitaCambio = g.possibilitaBacchetta = 0;
+        g.possibilitaOtto = g.possibilitaMacchia = g.possibilitaMezzo = g.possibilitaMorte = 0;
+        return g;
+    }
+
+    protected static GameObject Casella(GrigliaDiGioco griglia, string nome) { return griglia.transform.FindChild(nome).gameObject; }
+
+    // Un tocco sulla casella, poi il tempo delle animazioni.
+    protected static void Tocca(GrigliaDiGioco griglia, params string[] caselle)
+    {
+        foreach (string nome in caselle)
+        {
+            Host.Tap(Casella(griglia, nome));
+            Host.Run(1.5f);
+        }
+    }
+
+    protected static void Prese(GrigliaDiGioco griglia, params string[] caselle)
+    {
+        foreach (string nome in caselle) Casella(griglia, nome).tag = "Preso";
+    }
+
     // Un oggetto toccabile: sprite e collider, alla posizione data.
     protected static GameObject Bottone(string nome, float x, float y, Transform padre = null)
     {
