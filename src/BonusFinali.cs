@@ -67,7 +67,7 @@ public class BonusFinali : MonoBehaviour {
 						// temp stays 0 unless the score was doubled, so only then is punteggio
 						// kept instead of being read from the text.
 						if (temp == 0) 
-							punteggio = System.Convert.ToInt64 (testoPunti.text);
+							punteggio = System.Convert.ToInt64 (testoPunti.text.Replace(".", string.Empty));
 						PlayerPrefs.SetInt ("BonusRisTutta", PlayerPrefs.GetInt("BonusRisTutta")-1);
 						PlayerPrefs.SetString ("RicominciaCon", punteggio.ToString ());
 					}

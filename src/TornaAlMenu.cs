@@ -145,7 +145,7 @@ public class TornaAlMenu : MonoBehaviour {
 					if (griglia.GetComponent<GrigliaDiGioco> ().punti > PlayerPrefs.GetInt ("BestScoreATempo") && griglia.GetComponent<GrigliaDiGioco> ().aTempo == true) {
 						PlayerPrefs.SetInt ("BestScoreATempo", (int)griglia.GetComponent<GrigliaDiGioco> ().punti);
 					} else {
-						if (griglia.GetComponent<GrigliaDiGioco> ().punti > PlayerPrefs.GetInt ("BestScore") && griglia.GetComponent<GrigliaDiGioco> ().aTempo == true && griglia.GetComponent<GrigliaDiGioco> ().punti < 2000000000) {
+						if (griglia.GetComponent<GrigliaDiGioco> ().punti > PlayerPrefs.GetInt ("BestScoreATempo") && griglia.GetComponent<GrigliaDiGioco> ().aTempo == true && griglia.GetComponent<GrigliaDiGioco> ().punti < 2000000000) {
 							PlayerPrefs.SetInt ("BestScoreATempo", (int)griglia.GetComponent<GrigliaDiGioco> ().punti);
 						}
 					}

@@ -67,10 +67,7 @@ public class PartitaInfinitoTests : ProvaDiScena
     {
         PlayerPrefs.SetInt("SalvataggioMoltiplicatore", 0);
         GrigliaDiGioco g = GrigliaSenzaBonus();
-        Tocca(g, "00");
-        Prese(g, "30", "03", "52", "25", "04", "44", "40");
-
-        Tocca(g, "22");
+        PerdiPartita(g);
         Host.Run(2);
 
         Assert.True(g.haiPerso);
@@ -114,13 +111,22 @@ public class PartitaInfinitoTests : ProvaDiScena
         string disegno = PartitaInfinito.Disegna(g);
         float tempo = g.tempo;
 
+        Host.RegisterScene("MenuIniziale", () =>
+        {
+            Telecamera();
+            RaycastInfinito menu = new GameObject("Script", typeof(RaycastInfinito)).GetComponent<RaycastInfinito>();
+            menu.livello = PartitaInfinito.Scena;
+            Bottone("CaricaGioco", 0, 0);
+        });
+        Host.RegisterScene(PartitaInfinito.Scena, () => PartitaInfinito.Costruisci());
         Host.Tap(indietro);
         Host.Step();
         Assert.Equal("MenuIniziale", Application.loadedLevelName);
 
-        GrigliaDiGioco ripresa = null;
-        Host.BuildScene(() => ripresa = PartitaInfinito.Costruisci(), PartitaInfinito.Scena);
+        Host.Tap(GameObject.Find("CaricaGioco"));
+        Assert.Equal(PartitaInfinito.Scena, Application.loadedLevelName);
         Host.Step();
+        GrigliaDiGioco ripresa = GameObject.Find("Griglia").GetComponent<GrigliaDiGioco>();
 
         Assert.Equal(disegno, PartitaInfinito.Disegna(ripresa));
         Assert.Same(ripresa.spriteNuke, Casella(ripresa, "47").GetComponent<SpriteRenderer>().sprite);

@@ -59,6 +59,14 @@ public abstract class ProvaDiScena
         foreach (string nome in caselle) Casella(griglia, nome).tag = "Preso";
     }
 
+    // Due tocchi, 00 e 22, su una griglia dove dopo il secondo non resta nessun bersaglio.
+    protected static void PerdiPartita(GrigliaDiGioco griglia)
+    {
+        Tocca(griglia, "00");
+        Prese(griglia, "30", "03", "52", "25", "04", "44", "40");
+        Tocca(griglia, "22");
+    }
+
     // Un oggetto toccabile: sprite e collider, alla posizione data.
     protected static GameObject Bottone(string nome, float x, float y, Transform padre = null)
     {
