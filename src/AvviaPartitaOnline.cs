@@ -1,5 +1,6 @@
 /*
- * Empty behaviour: Start and Update have no statements, so it does nothing.
+ * Script of the "Online" scene: its Start asks MultiplayerController for a quick match; the room
+ * callbacks take over from there.
  */
 using UnityEngine;
 
@@ -7,7 +8,7 @@ public class AvviaPartitaOnline : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-	
+		MultiplayerController.Instance.AvviaPartitaVeloce();
 	}
 	
 	// Update is called once per frame

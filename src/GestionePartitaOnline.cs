@@ -93,8 +93,8 @@ public class GestionePartitaOnline : MonoBehaviour, MPUpdateListener {
         suo2.text = PlayerPrefs.GetString("PartitaOnlineSuo2");
         suo3.text = PlayerPrefs.GetString("PartitaOnlineSuo3");
         if (finita1 && finita2) {
-            sommamia.text = (Convert.ToInt32(mio1.text) + Convert.ToInt32(mio2.text) + Convert.ToInt32(mio3.text)).ToString("N0");
-            sommasua.text = (Convert.ToInt32(suo1.text) + Convert.ToInt32(suo2.text) + Convert.ToInt32(suo3.text)).ToString("N0");
+            sommamia.text = (Numero(mio1.text) + Numero(mio2.text) + Numero(mio3.text)).ToString("N0");
+            sommasua.text = (Numero(suo1.text) + Numero(suo2.text) + Numero(suo3.text)).ToString("N0");
         }
 
         //assegno il valore "/" se le PlayerPrefs contengono la stringa vuota e non su una variabile, perchè altrimenti la vedrei sempre vuota nella schermata anche se la stringa dentro è il valore "/"
@@ -137,6 +137,13 @@ public class GestionePartitaOnline : MonoBehaviour, MPUpdateListener {
         MultiplayerController.Instance.avversarioPronto = false;
     }
 
+    //i punteggi sono scritti con i separatori delle migliaia; un trattino o uno slash valgono zero
+    static int Numero(string testo) {
+        int numero;
+        int.TryParse(testo.Replace(",", string.Empty).Replace(".", string.Empty), out numero);
+        return numero;
+    }
+
     public void UpdateReceivedMenu(bool prontoA) {
 
     }
@@ -172,22 +179,22 @@ public class GestionePartitaOnline : MonoBehaviour, MPUpdateListener {
 
         //converto in intero le stringhe dei testi uscenti che all'interno hanno numeri, perchè se hanno trattini e/o slash allora non compare niente
         if (mio1.text != "-") {
-            m1 = Convert.ToInt32(mio1.text);
+            m1 = Numero(mio1.text);
         }
         if (mio2.text != "-") {
-            m2 = Convert.ToInt32(mio2.text);
+            m2 = Numero(mio2.text);
         }
         if (mio3.text != "-") {
-            m3 = Convert.ToInt32(mio3.text);
+            m3 = Numero(mio3.text);
         }
         if (suo1.text != "-") {
-            s1 = Convert.ToInt32(suo1.text);
+            s1 = Numero(suo1.text);
         }
         if (suo2.text != "-") {
-            s2 = Convert.ToInt32(suo2.text);
+            s2 = Numero(suo2.text);
         }
         if (suo3.text != "-") {
-            s3 = Convert.ToInt32(suo3.text);
+            s3 = Numero(suo3.text);
         }
 
         //assegno alle somme i valori delle variabili, che in caso di "-" danno comunque zero

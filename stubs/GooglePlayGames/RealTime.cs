@@ -2,7 +2,6 @@
 // not rebuilt: a room holds the local player and one opponent, and the host gives the room's
 // connection, the opponent's messages and departure, and invitations. Messages sent are kept.
 using System.Collections.Generic;
-using System.Linq;
 
 namespace GooglePlayGames.BasicApi.Multiplayer
 {
@@ -99,7 +98,5 @@ namespace GooglePlayGames.BasicApi.Multiplayer
         {
             PlayGamesPlatform.Configuration.InvitationDelegate?.Invoke(invitation, shouldAutoAccept);
         }
-
-        public List<byte[]> SentOfKind(char kind) { return Sent.Where(m => m.Length > 1 && m[1] == kind).ToList(); }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -7,7 +8,16 @@ using Xunit;
 
 public abstract class ProvaDiScena
 {
-    protected ProvaDiScena() { Host.Reset(); }
+    // Ogni prova è un nuovo avvio del gioco: anche le istanze uniche (_instance) ripartono da zero.
+    protected ProvaDiScena()
+    {
+        Host.Reset();
+        foreach (Type tipo in typeof(GrigliaDiGioco).Assembly.GetTypes())
+        {
+            FieldInfo istanza = tipo.GetField("_instance", BindingFlags.Static | BindingFlags.NonPublic);
+            if (istanza != null) istanza.SetValue(null, null);
+        }
+    }
 
     protected static GameObject Telecamera(params Type[] componenti)
     {
@@ -65,6 +75,11 @@ public abstract class ProvaDiScena
         Tocca(griglia, "00");
         Prese(griglia, "30", "03", "52", "25", "04", "44", "40");
         Tocca(griglia, "22");
+    }
+
+    protected static TextMesh Testo(string nome)
+    {
+        return new GameObject(nome, typeof(TextMesh)).GetComponent<TextMesh>();
     }
 
     // Un oggetto toccabile: sprite e collider, alla posizione data.
