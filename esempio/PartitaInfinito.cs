@@ -32,6 +32,7 @@ public static class PartitaInfinito {
 		GrigliaDiGioco griglia = oggetto.GetComponent<GrigliaDiGioco> ();
 		griglia.arcade = true;
 		griglia.inf = true;
+		griglia.mandaPunteggiINFINITO = true;
 		griglia.moltiplicatore = 1;
 		griglia.timerMoltiplicatore = 10;
 		griglia.scalaFinCollider = Vector3.one;

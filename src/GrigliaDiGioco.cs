@@ -771,11 +771,8 @@ public class GrigliaDiGioco : MonoBehaviour, MPUpdateListener
 
                     if (user["id"].ToString() == FB.UserId)
                     {
-                        GameObject go = null;
-                        go.AddComponent<FacebookLogIn>();
                         FacebookLogIn kk = new FacebookLogIn();
                         kk.SetScore((int)punti);
-                        go.GetComponent<FacebookLogIn>().SetScore((int)punti);
                     }
                 }
             });

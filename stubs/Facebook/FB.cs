@@ -29,6 +29,7 @@ public static class FB
     public static readonly List<Dictionary<string, string>> Posts = new List<Dictionary<string, string>>();
     public static readonly List<string> Requests = new List<string>();
     public static readonly Dictionary<string, long> Scores = new Dictionary<string, long>();
+    public static readonly List<string> Calls = new List<string>();
 
     static FB()
     {
@@ -36,7 +37,7 @@ public static class FB
         {
             IsLoggedIn = false;
             User = new KeyValuePair<string, string>("10001", "Giocatore");
-            Friends.Clear(); Posts.Clear(); Requests.Clear(); Scores.Clear();
+            Friends.Clear(); Posts.Clear(); Requests.Clear(); Scores.Clear(); Calls.Clear();
         };
     }
 
@@ -65,6 +66,7 @@ public static class FB
     public static void API(string query, HttpMethod method, FacebookDelegate callback, Dictionary<string, string> formData = null)
     {
         string path = query.Split('?')[0];
+        Calls.Add(method + " " + path);
         if (!IsLoggedIn)
             callback?.Invoke(new FBResult("", "not logged in"));
         else if (method == HttpMethod.GET && path == "/app/scores")
