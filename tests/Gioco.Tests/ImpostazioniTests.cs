@@ -54,3 +54,41 @@ public class ImpostazioniTests : ProvaDiScena
         Assert.Equal(0, PlayerPrefs.GetInt("ColoreCaselleComeMoltiplicatore"));
     }
 }
+
+// J13: la lingua.
+public class LinguaTests : ProvaDiScena
+{
+    static void PrimoAvvio(SystemLanguage lingua)
+    {
+        Host.SystemLanguage = lingua;
+        Host.BuildScene(() => new GameObject("Domanda", typeof(AudioSource), typeof(GiaGiocato)));
+        Host.Step();
+    }
+
+    [Fact]
+    public void AlPrimoAvvioLaLinguaVieneDalSistemaEITestiLaSeguono()
+    {
+        PrimoAvvio(SystemLanguage.German);
+        Assert.Equal(5, PlayerPrefs.GetInt("Lingua"));
+        PrimoAvvio(SystemLanguage.Italian);
+        Assert.Equal(5, PlayerPrefs.GetInt("Lingua"));
+
+        TextMesh testo = null;
+        Host.BuildScene(() =>
+        {
+            Multilingua multilingua = new GameObject("Titolo", typeof(TextMesh), typeof(Multilingua)).GetComponent<Multilingua>();
+            multilingua.italiano = "Gioca";
+            multilingua.tedesco = "Spiel NEWLINE starten";
+            testo = multilingua.GetComponent<TextMesh>();
+        });
+        Host.Step();
+        Assert.Equal("Spiel \n starten", testo.text);
+    }
+
+    [Fact]
+    public void UnaLinguaSenzaTestiDiventaInglese()
+    {
+        PrimoAvvio(SystemLanguage.Japanese);
+        Assert.Equal(2, PlayerPrefs.GetInt("Lingua"));
+    }
+}

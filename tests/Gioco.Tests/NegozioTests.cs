@@ -64,3 +64,28 @@ public class NegozioTests : ProvaDiScena
         Assert.Equal(12, PlayerPrefs.GetInt("Crediti"));
     }
 }
+
+// J11: il negozio a soldi veri.
+public class NegozioCreditiTests : ProvaDiScena
+{
+    [Fact]
+    public void IlMarketNonIncassaESoloUnAcquistoAnnunciatoDaICrediti()
+    {
+        PlayerPrefs.SetInt("Crediti", 5);
+        Host.BuildScene(() =>
+        {
+            Telecamera();
+            new GameObject("Negozio", typeof(Soomla.Store.Example.GestioneAcquisti)).GetComponent<Soomla.Store.Example.GestioneAcquisti>().aggiuntaDa089 = 100;
+            Bottone("Acquista089", 0, 0);
+        });
+        Host.Step();
+
+        Host.Tap(GameObject.Find("Acquista089"));
+        Assert.Equal(5, PlayerPrefs.GetInt("Crediti"));
+        Assert.Empty(Host.Errors);
+
+        Soomla.Store.StoreEvents.OnItemPurchased(new Soomla.Store.Example.MuffinRushAssets().GetCurrencyPacks()[0], "");
+        Assert.Equal(105, PlayerPrefs.GetInt("Crediti"));
+        Assert.Contains(UnityEngine.Analytics.Analytics.Events, e => e.Key == "Transaction" && (string)e.Value["productId"] == "Crediti da 0,89");
+    }
+}

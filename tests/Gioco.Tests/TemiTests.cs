@@ -63,3 +63,66 @@ public class TemiTests : ProvaDiScena
         Assert.False(bottone.GetComponent<Renderer>().enabled);
     }
 }
+
+// J12: lo sfondo scelto durante la partita.
+public class SfondoInPartitaTests : ProvaDiScena
+{
+    static GameObject sfondi;
+
+    static GrigliaDiGioco PartitaConSfondi(params string[] nomi)
+    {
+        return GrigliaSenzaBonus(g =>
+        {
+            sfondi = new GameObject("Sfondi", typeof(AttivaSfondoAttivo));
+            foreach (string nome in nomi)
+            {
+                GameObject sfondo = new GameObject(nome, typeof(SpriteRenderer));
+                sfondo.transform.parent = sfondi.transform;
+                sfondo.SetActive(false);
+            }
+        });
+    }
+
+    [Fact]
+    public void LoSfondoSceltoSiVedeConIlSuoSprite()
+    {
+        PlayerPrefs.SetInt("Sfondo3", 2);
+        PlayerPrefs.SetInt("Sfondo2", 1);
+        PartitaConSfondi("SfondoNO", "Sfondo2", "Sfondo3");
+        Assert.True(sfondi.transform.FindChild("Sfondo3").gameObject.activeSelf);
+        Assert.False(sfondi.transform.FindChild("Sfondo2").gameObject.activeSelf);
+
+        GameObject caricato = null;
+        Host.BuildScene(() =>
+        {
+            caricato = new GameObject("Sfondo3", typeof(SpriteRenderer), typeof(CaricaSfondo));
+            caricato.GetComponent<CaricaSfondo>().nomeSfondo = "Sfondo3";
+        });
+        Assert.Equal("Sfondo3", caricato.GetComponent<SpriteRenderer>().sprite.name);
+    }
+
+    [Fact]
+    public void LoSfondoCinqueSegueIlMoltiplicatoreEGiraSoloSeDinamico()
+    {
+        PlayerPrefs.SetInt("Sfondo5", 2);
+        Sprite conAlpha = new Sprite("ConAlpha"), senzaAlpha = new Sprite("SenzaAlpha");
+        GrigliaDiGioco g = PartitaConSfondi("SfondoNO", "Sfondo2", "Sfondo5");
+        GameObject cinque = sfondi.transform.FindChild("Sfondo5").gameObject;
+        cinque.transform.position = new Vector3(1, 0, 5);
+        SINGOLO_Sfondo5 singolo = cinque.AddComponent<SINGOLO_Sfondo5>();
+        singolo.conAlpha = conAlpha;
+        singolo.senzaAlpha = senzaAlpha;
+        cinque.AddComponent<Ruota>();
+        Host.Run(1);
+        Assert.Same(senzaAlpha, cinque.GetComponent<SpriteRenderer>().sprite);
+        Assert.Equal(new Vector3(1, 0, 5), cinque.transform.position);
+
+        PlayerPrefs.SetInt("SfondoDinamico", 1);
+        Tocca(g, "44");
+        Casella(g, "14").GetComponent<SpriteRenderer>().sprite = g.spriteMolti;
+        Tocca(g, "14");
+        Assert.Same(conAlpha, cinque.GetComponent<SpriteRenderer>().sprite);
+        Assert.NotEqual(new Vector3(1, 0, 5), cinque.transform.position);
+        Assert.Equal(0, cinque.transform.rotation.eulerAngles.z, 3);
+    }
+}
