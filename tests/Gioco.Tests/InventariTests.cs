@@ -194,6 +194,7 @@ public class InventariTests : ProvaDiScena
         {
             Telecamera();
             InfoSuBonus info = new GameObject("Script", typeof(InfoSuBonus)).GetComponent<InfoSuBonus>();
+            info.bonusMagnete = info.bonus4x = info.bonusDito = info.bonusBox = info.bonusTarget = info.bonusPacchetto = "";
             info.bonus4xI = "Multiplier times four";
             info.velocita = 5;
             finestra = info.finestra = new GameObject("Finestra");
