@@ -12,9 +12,8 @@ public delegate void FacebookDelegate(FBResult result);
 
 public class FBResult
 {
-    public FBResult(string text, string error = null) { Text = text; Error = error; }
+    public FBResult(string text) { Text = text; }
     public string Text { get; private set; }
-    public string Error { get; private set; }
 }
 
 public static class FB
@@ -68,7 +67,7 @@ public static class FB
         string path = query.Split('?')[0];
         Calls.Add(method + " " + path);
         if (!IsLoggedIn)
-            callback?.Invoke(new FBResult("", "not logged in"));
+            callback?.Invoke(new FBResult(""));
         else if (method == HttpMethod.GET && path == "/app/scores")
             callback?.Invoke(new FBResult(Json.Serialize(new Dictionary<string, object> { { "data", ScoreList() } })));
         else if (method == HttpMethod.POST && path == "/me/scores" && formData != null && formData.ContainsKey("score"))
@@ -77,7 +76,7 @@ public static class FB
             callback?.Invoke(new FBResult("true"));
         }
         else
-            callback?.Invoke(new FBResult("", "unsupported request"));
+            callback?.Invoke(new FBResult(""));
     }
 
     static List<object> ScoreList()

@@ -77,7 +77,6 @@ namespace UnityEngine
         {
             string line = message == null ? "Null" : message.ToString();
             Host.Console.Add(line);
-            if (Host.Echo) System.Console.WriteLine(line);
         }
     }
 

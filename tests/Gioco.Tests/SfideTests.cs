@@ -145,7 +145,7 @@ public class SfideTests : ProvaDiScena
     public void LaSfidaUnoRiesceConCinquantaPuntiPrimaDiVentiCinqueSecondi()
     {
         GrigliaDiGioco g = Sfida(1);
-        Assert.False(GameObject.Find("Sfida2") != null);
+        Assert.Null(GameObject.Find("Sfida2"));
         g.moltiplicatore = 25;
 
         Tocca(g, "44", "14");

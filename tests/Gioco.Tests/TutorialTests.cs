@@ -32,6 +32,17 @@ public class TutorialTests : ProvaDiScena
         return griglia;
     }
 
+    // Il giocatore segue il tutorial: a ogni passo tocca la casella che gli chiede, o lo schermo.
+    static void Segui(Func<GameObject> casellaChiesta)
+    {
+        for (int passo = 0; passo < 400 && Application.loadedLevelName == "Tutorial"; passo++)
+        {
+            GameObject casella = casellaChiesta();
+            Host.Tap(casella != null ? Host.ScreenPoint(casella) : vuoto);
+            Host.Run(0.5f);
+        }
+    }
+
     static LerpIniziale Dissolvenza(GameObject oggetto)
     {
         LerpIniziale lerp = oggetto.AddComponent<LerpIniziale>();
@@ -122,7 +133,7 @@ public class TutorialTests : ProvaDiScena
         GrigliaDiGioco g = GrigliaTutorial(griglia =>
         {
             griglia.enabled = false;
-            foreach (Transform casella in griglia.transform) casella.rotation = Quaternion.Euler(0, 90, 0);
+            foreach (Transform casella in griglia.transform) casella.rotation = Quaternion.Euler(new Vector3(0, 90, 0));
             new GameObject("AudioTickMoltiplicatore", typeof(AudioSource));
             tutorial = new GameObject("Tutorial", typeof(TutorialOk)).GetComponent<TutorialOk>();
             tutorial.griglia = griglia.gameObject;
@@ -146,16 +157,13 @@ public class TutorialTests : ProvaDiScena
         });
         Host.Run(1);
 
-        for (int passo = 0; passo < 400 && Application.loadedLevelName == "Tutorial"; passo++)
+        Segui(() =>
         {
-            GameObject casella = null;
-            if ((tutorial.p5 || tutorial.p8) && g.enabled) casella = Bersaglio(g);
-            if (tutorial.p10 || tutorial.p13) casella = g.transform.GetChild(40).gameObject;
-            if (tutorial.p11 && g.enabled && g.mosse <= 20 && g.moltiplicatore <= 64) casella = Bersaglio(g, g.spriteMolti);
-            if (casella != null) Host.Tap(casella);
-            else Host.Tap(vuoto);
-            Host.Run(0.5f);
-        }
+            if ((tutorial.p5 || tutorial.p8) && g.enabled) return Bersaglio(g);
+            if (tutorial.p10 || tutorial.p13) return g.transform.GetChild(40).gameObject;
+            if (tutorial.p11 && g.enabled && g.mosse <= 20 && g.moltiplicatore <= 64) return Bersaglio(g, g.spriteMolti);
+            return null;
+        });
 
         Assert.Equal("MenuIniziale", Application.loadedLevelName);
         Assert.Equal(1, PlayerPrefs.GetInt("AppenaAvviato"));
@@ -182,17 +190,14 @@ public class TutorialTests : ProvaDiScena
         });
         Host.Step();
 
-        for (int passo = 0; passo < 400 && Application.loadedLevelName == "Tutorial"; passo++)
+        Segui(() =>
         {
-            GameObject casella = null;
-            if ((tutorial.fase2 || tutorial.fase4 || tutorial.fase12) && g.accettaInput) casella = Bersaglio(g);
-            if (tutorial.fase12) casella = tutorial.col5;
-            if (tutorial.fase6) casella = g.transform.Cast<Transform>().FirstOrDefault(t => t.GetComponent<SpriteRenderer>().sprite == g.spriteRiga)?.gameObject;
-            if (tutorial.fase10 && g.moltiplicatore == 1) casella = tutorial.casellaCentrale;
-            if (casella != null) Host.Tap(casella);
-            else Host.Tap(vuoto);
-            Host.Run(0.5f);
-        }
+            if (tutorial.fase12) return tutorial.col5;
+            if ((tutorial.fase2 || tutorial.fase4) && g.accettaInput) return Bersaglio(g);
+            if (tutorial.fase6) return g.transform.Cast<Transform>().FirstOrDefault(t => t.GetComponent<SpriteRenderer>().sprite == g.spriteRiga)?.gameObject;
+            if (tutorial.fase10 && g.moltiplicatore == 1) return tutorial.casellaCentrale;
+            return null;
+        });
 
         Assert.Equal("MenuIniziale", Application.loadedLevelName);
         Assert.Equal(1, PlayerPrefs.GetInt("AppenaAvviato"));
