@@ -75,6 +75,20 @@ public class PartitaOnlineTests : ProvaDiScena
         sconfitta.livello = "SchermataOnline";
     }
 
+    static void SceltaOnline()
+    {
+        Host.BuildScene(() =>
+        {
+            Telecamera();
+            ScegliModalitaOnline scelta = new GameObject("Script", typeof(ScegliModalitaOnline)).GetComponent<ScegliModalitaOnline>();
+            scelta.veloce = Bottone("Veloce", 0, 1);
+            scelta.invita = Bottone("Invita", 0, -1);
+            scelta.guardaInviti = Bottone("GuardaInviti", 0, -3);
+            scelta.testo = Testo("Stato").gameObject;
+        }, "SceltaOnline");
+        Host.Step();
+    }
+
     // Partita veloce: la scena Online chiede la stanza, l'avversario arriva e si va alla lobby.
     void EntraNellaStanza()
     {
@@ -97,19 +111,9 @@ public class PartitaOnlineTests : ProvaDiScena
     {
         PlayerPrefs.SetInt("NumeroPartitaOnline", 3);
         PlayerPrefs.SetString("PartitaOnlineMio2", "900");
-        GameObject veloce = null;
-        Host.BuildScene(() =>
-        {
-            Telecamera();
-            ScegliModalitaOnline scelta = new GameObject("Script", typeof(ScegliModalitaOnline)).GetComponent<ScegliModalitaOnline>();
-            veloce = scelta.veloce = Bottone("Veloce", 0, 1);
-            scelta.invita = Bottone("Invita", 0, -1);
-            scelta.guardaInviti = Bottone("GuardaInviti", 0, -3);
-            scelta.testo = Testo("Stato").gameObject;
-        }, "SceltaOnline");
-        Host.Step();
+        SceltaOnline();
 
-        Host.Tap(veloce);
+        Host.Tap(GameObject.Find("Veloce"));
         Host.Run(0.6f);
         Assert.Equal("Online", Application.loadedLevelName);
         Assert.Equal("quick", Stanza.Request);
@@ -125,16 +129,7 @@ public class PartitaOnlineTests : ProvaDiScena
     [Fact]
     public void GliInvitiSiMandanoSiGuardanoESiAccettano()
     {
-        Host.BuildScene(() =>
-        {
-            Telecamera();
-            ScegliModalitaOnline scelta = new GameObject("Script", typeof(ScegliModalitaOnline)).GetComponent<ScegliModalitaOnline>();
-            scelta.veloce = Bottone("Veloce", 0, 1);
-            scelta.invita = Bottone("Invita", 0, -1);
-            scelta.guardaInviti = Bottone("GuardaInviti", 0, -3);
-            scelta.testo = Testo("Stato").gameObject;
-        }, "SceltaOnline");
-        Host.Step();
+        SceltaOnline();
 
         Host.Tap(GameObject.Find("Invita"));
         Assert.Equal("invitation screen", Stanza.Request);
