@@ -46,6 +46,8 @@ public class EsciAlTocco : MonoBehaviour {
 		questo.color = Color.Lerp (questo.color, new Color (coloreIniziale.r, coloreIniziale.g, coloreIniziale.b, 0), Time.deltaTime * velocita);
 		//sparita del tutto: torna al suo posto per il prossimo uso
 		if (questo.color.a < 0.05f) {
+			transform.position = posIniziale;
+			questo.color = coloreIniziale;
 			esci = false;
 			enabled = false;
 		}

@@ -14,8 +14,7 @@ public class GiaGiocato : MonoBehaviour {
         if (PlayerPrefs.GetInt("PrimoAvvioVolume") == 0) {
             PlayerPrefs.SetInt("PrimoAvvioVolume",1);
             PlayerPrefs.SetInt("Volume",1);
-            LANGUAGE lingua;
-            PlayerPrefs.SetInt("Lingua", (int)(System.Enum.TryParse(Application.systemLanguage.ToString().ToUpperInvariant(), out lingua) ? lingua : LANGUAGE.ENGLISH));
+            PlayerPrefs.SetInt("Lingua", (int)(Application.systemLanguage == SystemLanguage.Italian ? LANGUAGE.ITALIAN : LANGUAGE.ENGLISH));
         }
 
         tutto = FindObjectsOfType<GameObject>();

@@ -769,7 +769,7 @@ public class GrigliaDiGioco : MonoBehaviour, MPUpdateListener
                     var entry = (Dictionary<string, object>)score;
                     var user = (Dictionary<string, object>)entry["user"];
 
-                    if (user["id"].ToString() == FB.UserId)
+                    if (user["id"].ToString() == FB.UserId && System.Convert.ToInt32(entry["score"]) < (int)punti)
                     {
                         FacebookLogIn kk = new FacebookLogIn();
                         kk.SetScore((int)punti);

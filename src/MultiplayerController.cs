@@ -86,6 +86,9 @@ public class MultiplayerController : RealTimeMultiplayerListener {
 		if (!success) {
 			return;
 		}
+		avversarioInGioco = false;
+		avversarioPronto = false;
+		uscito = false;
 		PlayerPrefs.SetInt("NumeroPartitaOnline", 0);
 		PlayerPrefs.SetString("PartitaOnlineMio1", "-");
 		PlayerPrefs.SetString("PartitaOnlineMio2", "-");

@@ -1,6 +1,6 @@
 /*
  * Salva la partita infinita nelle PlayerPrefs quando si torna al menu e la rimette sulla griglia
- * all'avvio successivo: per ogni casella il tag e il tipo di bonus, poi punti, moltiplicatore,
+ * all'avvio successivo: per ogni casella il tag, il tipo di bonus e la sua durata, poi punti, moltiplicatore,
  * mosse e tempo.
  */
 using UnityEngine;
@@ -23,6 +23,7 @@ public class SalvaGriglia : MonoBehaviour {
 		foreach (Transform casella in transform) {
 			PlayerPrefs.SetString ("SalvataggioCasella" + casella.name, casella.tag);
 			PlayerPrefs.SetInt ("SalvataggioSpriteCasella" + casella.name, System.Array.IndexOf (sprites, casella.GetComponent<SpriteRenderer> ().sprite));
+			PlayerPrefs.SetInt ("SalvataggioDurataCasella" + casella.name, griglia.durata [System.Convert.ToInt16 (casella.name)]);
 		}
 		PlayerPrefs.SetInt ("SalvataggioPunti", (int)griglia.punti);
 		PlayerPrefs.SetInt ("SalvataggioMoltiplicatore", griglia.moltiplicatore);
@@ -36,6 +37,7 @@ public class SalvaGriglia : MonoBehaviour {
 			casella.tag = PlayerPrefs.GetString ("SalvataggioCasella" + casella.name);
 			int tipo = PlayerPrefs.GetInt ("SalvataggioSpriteCasella" + casella.name);
 			casella.GetComponent<SpriteRenderer> ().sprite = sprites [tipo > 0 ? tipo : 0];
+			griglia.durata [System.Convert.ToInt16 (casella.name)] = PlayerPrefs.GetInt ("SalvataggioDurataCasella" + casella.name);
 		}
 		griglia.punti = PlayerPrefs.GetInt ("SalvataggioPunti");
 		griglia.moltiplicatore = PlayerPrefs.GetInt ("SalvataggioMoltiplicatore");

@@ -51,7 +51,7 @@ namespace UnityEngine
         public static bool GetMouseButtonDown(int button) { return button == 0 && buttonDown; }
         public static bool GetMouseButton(int button) { return button == 0 && buttonHeld; }
         public static bool GetMouseButtonUp(int button) { return button == 0 && buttonUp; }
-        public static bool GetKey(string name) { return keysHeld.Contains(name.ToLowerInvariant()); }
+        public static bool GetKey(string name) { return keysHeld.Contains(name.ToLowerInvariant()) || keysDown.Contains(name.ToLowerInvariant()); }
         public static bool GetKey(KeyCode key) { return GetKey(key.ToString()); }
         public static bool GetKeyDown(KeyCode key) { return keysDown.Contains(key.ToString().ToLowerInvariant()); }
     }

@@ -88,7 +88,10 @@ public class FacebookTests : ProvaDiScena
     [Fact]
     public void InvitareGliAmiciDaUnCreditoOgniDueEPoiIlBottoneSparisce()
     {
-        PlayerPrefs.SetInt("Lingua", 1);
+        // un telefono in spagnolo: il primo avvio sceglie l'inglese, che l'invito conosce
+        Host.SystemLanguage = SystemLanguage.Spanish;
+        Host.BuildScene(() => new GameObject("Domanda", typeof(AudioSource), typeof(GiaGiocato)));
+        Host.Step();
         Accedi();
         FB.Friends.AddRange(new[] { "Anna", "Bruno", "Carla" }.Select((n, i) => new KeyValuePair<string, string>("20" + i, n)));
         Scena(() => Bottone("Invita", 0, 0).AddComponent<InvitaAmici>());
@@ -178,19 +181,20 @@ public class FacebookTests : ProvaDiScena
         GrigliaDiGioco g = GrigliaSenzaBonus();
         PerdiPartita(g);
         Assert.Equal(2, FB.Scores[FB.UserId]);
+        Assert.Single(FB.Calls, c => c == "POST /me/scores");
     }
 
     [Fact]
-    public void OgniRispostaDeiPunteggiFaUnSoloInvio()
+    public void UnPunteggioPiuBassoNonSostituisceQuelloSuFacebook()
     {
         Accedi();
         FB.Scores[FB.UserId] = 100;
         GrigliaDiGioco g = GrigliaSenzaBonus();
         PerdiPartita(g);
 
-        int risposte = FB.Calls.Count(c => c == "GET /app/scores");
-        Assert.True(risposte > 1);
-        Assert.Equal(risposte - 1, FB.Calls.Count(c => c == "POST /me/scores"));
+        Assert.True(FB.Calls.Count(c => c == "GET /app/scores") > 1);
+        Assert.DoesNotContain("POST /me/scores", FB.Calls);
+        Assert.Equal(100, FB.Scores[FB.UserId]);
         Assert.Empty(Host.Errors);
     }
 }

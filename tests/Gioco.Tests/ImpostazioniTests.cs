@@ -68,27 +68,20 @@ public class LinguaTests : ProvaDiScena
     [Fact]
     public void AlPrimoAvvioLaLinguaVieneDalSistemaEITestiLaSeguono()
     {
-        PrimoAvvio(SystemLanguage.German);
-        Assert.Equal(5, PlayerPrefs.GetInt("Lingua"));
         PrimoAvvio(SystemLanguage.Italian);
-        Assert.Equal(5, PlayerPrefs.GetInt("Lingua"));
+        Assert.Equal(1, PlayerPrefs.GetInt("Lingua"));
+        PrimoAvvio(SystemLanguage.German);
+        Assert.Equal(1, PlayerPrefs.GetInt("Lingua"));
 
         TextMesh testo = null;
         Host.BuildScene(() =>
         {
             Multilingua multilingua = new GameObject("Titolo", typeof(TextMesh), typeof(Multilingua)).GetComponent<Multilingua>();
-            multilingua.italiano = "Gioca";
-            multilingua.tedesco = "Spiel NEWLINE starten";
+            multilingua.italiano = "Gioca NEWLINE ora";
+            multilingua.inglese = "Play";
             testo = multilingua.GetComponent<TextMesh>();
         });
         Host.Step();
-        Assert.Equal("Spiel \n starten", testo.text);
-    }
-
-    [Fact]
-    public void UnaLinguaSenzaTestiDiventaInglese()
-    {
-        PrimoAvvio(SystemLanguage.Japanese);
-        Assert.Equal(2, PlayerPrefs.GetInt("Lingua"));
+        Assert.Equal("Gioca \n ora", testo.text);
     }
 }

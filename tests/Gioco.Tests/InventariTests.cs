@@ -66,7 +66,8 @@ public class InventariTests : ProvaDiScena
     [Fact]
     public void LInventarioSiApreEIlPerQuattroMoltiplicaSoloSeCE()
     {
-        GrigliaDiGioco g = Partita("Bonus4x");
+        PlayerPrefs.SetInt("Bonus4x", 2);
+        GrigliaDiGioco g = Partita();
         Tocca(g, "44");
 
         Apri();
@@ -74,15 +75,21 @@ public class InventariTests : ProvaDiScena
         Assert.False(g.accettaInput);
         Assert.InRange(Camera.main.transform.position.y, -10.1f, -9.9f);
 
+        Vector3 punto = Host.ScreenPoint(GameObject.Find("Bonus4x"));
         Usa("Bonus4x");
         Assert.Equal(4, g.moltiplicatore);
         Assert.InRange(g.timerMoltiplicatore, g.copiaTimer - 0.2f, g.copiaTimer);
-        Assert.Equal(0, PlayerPrefs.GetInt("Bonus4x"));
+        Assert.Equal(1, PlayerPrefs.GetInt("Bonus4x"));
         Assert.True(Icona("Bonus4x").esci);
 
+        // l'icona torna al suo posto: lì si usa il secondo, poi a zero non fa nulla
         Host.Run(2);
-        Usa("Bonus4x");
-        Assert.Equal(4, g.moltiplicatore);
+        Host.Tap(punto);
+        Assert.Equal(16, g.moltiplicatore);
+        Assert.Equal(0, PlayerPrefs.GetInt("Bonus4x"));
+        Host.Run(2);
+        Host.Tap(punto);
+        Assert.Equal(16, g.moltiplicatore);
         Assert.False(Icona("Bonus4x").esci);
     }
 

@@ -49,7 +49,7 @@ public class MenuTests : ProvaDiScena
         Host.Tap(GameObject.Find("CambiaTema"));
         Assert.Equal("Chiaro", PlayerPrefs.GetString("TemaAttivato"));
 
-        Host.HoldKey("escape", true);
+        Host.PressKey(KeyCode.Escape);
         Host.Step();
         Assert.True(Host.QuitRequested);
     }

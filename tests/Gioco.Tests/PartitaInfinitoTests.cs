@@ -108,6 +108,7 @@ public class PartitaInfinitoTests : ProvaDiScena
         Casella(g, "14").GetComponent<SpriteRenderer>().sprite = g.spriteMolti;
         Tocca(g, "14");
         Casella(g, "47").GetComponent<SpriteRenderer>().sprite = g.spriteNuke;
+        g.durata[47] = 5;
         string disegno = PartitaInfinito.Disegna(g);
         float tempo = g.tempo;
 
@@ -135,5 +136,11 @@ public class PartitaInfinitoTests : ProvaDiScena
         Assert.Equal(2, ripresa.mosse);
         Assert.InRange(ripresa.tempo, tempo, tempo + 0.1f);
         Assert.False(ripresa.primo);
+
+        // il bonus ripreso dura ancora: una mossa non lo toglie
+        Host.Run(1);
+        Tocca(ripresa, "17");
+        Assert.Equal(3, ripresa.mosse);
+        Assert.Same(ripresa.spriteNuke, Casella(ripresa, "47").GetComponent<SpriteRenderer>().sprite);
     }
 }

@@ -255,6 +255,8 @@ public class PartitaOnlineTests : ProvaDiScena
         GameObject finestra = GameObject.Find("Disconnesso").GetComponent<GestisciFinestraDisconnesso>().finestra;
         Assert.False(finestra.activeSelf);
 
+        // esce a metà di una partita
+        Stanza.ReceiveFromOpponent(Messaggio('G', BitConverter.GetBytes(true)));
         Stanza.OpponentLeaves();
         Host.Step();
         Assert.True(finestra.activeSelf);
@@ -262,5 +264,11 @@ public class PartitaOnlineTests : ProvaDiScena
         Host.Tap(GameObject.Find("OkDisconnesso"));
         Host.Run(0.7f);
         Assert.Equal("SceltaOnline", Application.loadedLevelName);
+
+        // la stanza dopo non si porta dietro l'avversario di prima
+        EntraNellaStanza();
+        Assert.False(GameObject.Find("Disconnesso").GetComponent<GestisciFinestraDisconnesso>().finestra.activeSelf);
+        Pronti();
+        Assert.Equal("PartitaOnline", Application.loadedLevelName);
     }
 }

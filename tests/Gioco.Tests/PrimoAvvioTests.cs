@@ -50,11 +50,15 @@ public class PrimoAvvioTests : ProvaDiScena
     }
 
     [Fact]
-    public void UscireOMettereInPausaSegnaCheNonEAppenaAvviato()
+    public void UscireOMettereInPausaSegnaCheNonEAppenaAvviatoEIlFuocoContaIlTempoDiGioco()
     {
         ScenaInizializzazione();
         Host.SendPause(true);
         Assert.Equal(0, PlayerPrefs.GetInt("AppenaAvviato"));
+        Host.SendFocus(true);
+        Host.Run(1);
+        Host.SendFocus(false);
+        Assert.InRange(PlayerPrefs.GetFloat("TempoDiGiocoComplessivo"), 0.9f, 1.1f);
         PlayerPrefs.SetInt("AppenaAvviato", 1);
         Host.SendQuit();
         Assert.Equal(0, PlayerPrefs.GetInt("AppenaAvviato"));
