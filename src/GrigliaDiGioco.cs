@@ -979,7 +979,7 @@ public class GrigliaDiGioco : MonoBehaviour, MPUpdateListener
         Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
         //Primo raycast
         RaycastHit hit;
-        if (Physics.Raycast(ray, out hit) || tut1)
+        if ((Physics.Raycast(ray, out hit) || tut1) && hit.collider != null)
         {
             if (!presoMorte)
             {

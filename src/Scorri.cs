@@ -219,7 +219,7 @@ public class Scorri : MonoBehaviour
     void Update()
     {
 
-        if (Input.GetKey("p"))
+        if (Application.isEditor && Input.GetKey("p"))
             PlayerPrefs.DeleteAll();
 
 
@@ -243,7 +243,7 @@ public class Scorri : MonoBehaviour
             contenitoreSfide.GetComponent<LerpIniziale>().evita = true;
             Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
             RaycastHit hit;
-            if (Physics.Raycast(ray, out hit) || timerino <= 0)
+            if ((Physics.Raycast(ray, out hit) || timerino <= 0) && hit.collider != null)
             {
                 if (hit.collider.gameObject.name == frecciaDx.name)
                 {

@@ -117,7 +117,7 @@ public class TornaAlMenu : MonoBehaviour {
 				}
 			} else {
 				if (audioDiScena != null) {
-					if (PlayerPrefs.GetInt("Volume") == 1 && audioDiScena.GetComponent<AudioSource> ().volume < 0.9f && griglia.GetComponent<GrigliaDiGioco>().haiPerso == false) {
+					if (PlayerPrefs.GetInt("Volume") == 1 && audioDiScena.GetComponent<AudioSource> ().volume < 0.9f && (griglia == null || griglia.GetComponent<GrigliaDiGioco>().haiPerso == false)) {
 						audioDiScena.GetComponent<AudioSource> ().volume += Time.deltaTime * 2;
 					}
 				}

@@ -19,6 +19,8 @@ namespace UnityEngine
         public static string loadedLevelName { get; internal set; } = "";
         public static SystemLanguage systemLanguage { get; internal set; } = SystemLanguage.English;
         public static int targetFrameRate = -1;
+        // The scripts run as a built game, never inside the editor.
+        public static bool isEditor { get { return false; } }
 
         public static void LoadLevel(string name) { levelToLoad = name; }
         public static void OpenURL(string url) { Host.OpenedUrls.Add(url); }

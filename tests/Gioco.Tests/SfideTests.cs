@@ -112,6 +112,40 @@ public class SfideTests : ProvaDiScena
         Assert.Equal("PartitaSfida", Application.loadedLevelName);
     }
 
+    // Una freccia tenuta scorre le carte finché il dito resta sopra; uscendone non succede altro.
+    // Senza griglia la musica della schermata sale comunque.
+    [Fact]
+    public void LaFrecciaTenutaScorreFinoAllUltimaCartaEIlDitoPuoUscirne()
+    {
+        Scorri scorri = Carte();
+        PlayerPrefs.SetInt("Volume", 1);
+        AudioSource musica = new GameObject("Musica", typeof(AudioSource)).GetComponent<AudioSource>();
+        musica.volume = 0;
+        GameObject.Find("Indietro").GetComponent<TornaAlMenu>().audioDiScena = musica.gameObject;
+
+        Host.Hold(Host.ScreenPoint(GameObject.Find("FrecciaDx")));
+        Host.Run(1);
+        Host.Hold(new Vector3(60, 60));
+        Host.Run(0.5f);
+        Host.Release();
+        Host.Step();
+
+        Assert.Equal(2, scorri.indice);
+        Assert.True(musica.volume > 0.5f);
+        Assert.Empty(Host.Errors);
+    }
+
+    [Fact]
+    public void IlTastoPNonCancellaISalvataggi()
+    {
+        Carte();
+        PlayerPrefs.SetInt("Crediti", 30);
+        Host.HoldKey("p", true);
+        Host.Run(0.2f);
+        Assert.Equal(30, PlayerPrefs.GetInt("Crediti"));
+        Assert.Equal(1, PlayerPrefs.GetInt("Sfida6"));
+    }
+
     // La scena PartitaSfida: AttivaSfida accende solo la radice della sfida scelta e ne prende il
     // primo figlio come griglia.
     static GrigliaDiGioco Sfida(int numero, Action<GrigliaDiGioco, GameObject> prepara = null)
