@@ -54,6 +54,7 @@ public class TutorialOk : MonoBehaviour {
 	private bool puoi2;
 	private bool puoi3;
 	private bool puoi4;
+	private bool chiestoAccesso;
 	public float velocita;
 	public Vector3 vLerp;
 	public Color colore1;
@@ -73,7 +74,8 @@ public class TutorialOk : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		if (!Social.localUser.authenticated) {
+		if (!Social.localUser.authenticated && !chiestoAccesso) {
+			chiestoAccesso = true;
 			Social.localUser.Authenticate((bool success) => {
 				if(success) {
 					Debug.Log("Success");

@@ -169,6 +169,22 @@ public class TutorialTests : ProvaDiScena
         Assert.Equal(1, PlayerPrefs.GetInt("AppenaAvviato"));
     }
 
+    // Chi non è collegato (senza rete, o ha annullato) riceve una sola richiesta di accesso.
+    [Fact]
+    public void IlTutorialChiedeLAccessoUnaVoltaSola()
+    {
+        PlayerPrefs.SetInt("AppenaAvviato", 1);
+        Host.BuildScene(() =>
+        {
+            Telecamera();
+            TutorialOk tutorial = new GameObject("Tutorial", typeof(TutorialOk)).GetComponent<TutorialOk>();
+            tutorial.tutorial = Testo("TitoloTutorial");
+            tutorial.indietro = new GameObject("Indietro");
+        });
+        Host.Run(1);
+        Assert.Single(Host.Console, "Unsuccess");
+    }
+
     [Fact]
     public void IlTutorialConLeScritteSiFaToccoDopoTocco()
     {
@@ -241,6 +257,7 @@ public class TutorialTests : ProvaDiScena
         Assert.True(g.GetComponent<Sconfitta>().parti);
         Host.Run(2);
         Assert.Equal("Tutorial2", Application.loadedLevelName);
+        Assert.Empty(Host.Errors);
     }
 
     // GiraIntorno2 accende tut8: da lì la griglia prende le caselle sotto il dito, e
