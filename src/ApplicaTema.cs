@@ -77,6 +77,9 @@ public class ApplicaTema : MonoBehaviour {
 					// Ce morceau est pour la fonction attesa (avant de passer en une autre page) qui donne le
 					// temps pour qu'on termine le lerp du switch de couleur
 					preso = true;
+
+					// On place dans la mémoire la donnée que active le thème clair
+					PlayerPrefs.SetString( "TemaAttivato", "Chiaro" );
 					
 
 				for(int i =0; i < tutto.Length; i ++)

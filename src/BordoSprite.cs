@@ -8,7 +8,7 @@ public class BordoSprite : MonoBehaviour
     public bool resolutionDependant;
 
     private SpriteRenderer spriteRenderer;
-    private MeshRenderer meshRenderer;
+    private Renderer meshRenderer;
 
     public float pixelSize = 1f;
     public Color outlineColor = Color.black;
@@ -22,19 +22,19 @@ public class BordoSprite : MonoBehaviour
     {
         if (PlayerPrefs.GetInt("Sfondo0") == 2 || PlayerPrefs.GetInt("Sfondo1") == 2)
         {
-            GetComponent<Bordo>().enabled = false;
+            GetComponent<BordoSprite>().enabled = false;
             return;
         }
         GetComponent<LerpIniziale>().coloreFinale = Color.white;
 
         spriteRenderer = GetComponent<SpriteRenderer>();
-        meshRenderer = GetComponent<MeshRenderer>();
+        meshRenderer = GetComponent<Renderer>();
         for (int i = 0; i < 8; i++)
         {
             GameObject child = new GameObject("outline", typeof(SpriteRenderer));
             child.transform.parent = transform;
             child.transform.localScale = new Vector3(1, 1, 1);
-            MeshRenderer childMeshRenderer = child.GetComponent<MeshRenderer>();
+            Renderer childMeshRenderer = child.GetComponent<Renderer>();
             childMeshRenderer.material = new Material(meshRenderer.material);
             childMeshRenderer.castShadows = false;
             childMeshRenderer.receiveShadows = false;
@@ -70,7 +70,7 @@ public class BordoSprite : MonoBehaviour
 
             childRenderer.transform.position = worldPosition;
 
-            MeshRenderer childMeshRenderer = transform.GetChild(i).GetComponent<MeshRenderer>();
+            Renderer childMeshRenderer = transform.GetChild(i).GetComponent<Renderer>();
             childMeshRenderer.sortingLayerID = meshRenderer.sortingLayerID;
             childMeshRenderer.sortingLayerName = meshRenderer.sortingLayerName;
         }

@@ -62,6 +62,48 @@ public class TemiTests : ProvaDiScena
         Assert.Equal(Color.white, camera.GetComponent<Camera>().backgroundColor);
         Assert.False(bottone.GetComponent<Renderer>().enabled);
     }
+
+    // La schermata del tema: "no" sceglie il chiaro anche dopo lo scuro.
+    [Fact]
+    public void LaSceltaDelTemaChiaroSostituisceLoScuro()
+    {
+        PlayerPrefs.SetString("TemaAttivato", "Scuro");
+        ApplicaTema scelta = null;
+        Host.BuildScene(() =>
+        {
+            Telecamera(typeof(LerpInizialeColoreCamera));
+            scelta = new GameObject("Script", typeof(ApplicaTema)).GetComponent<ApplicaTema>();
+            scelta.si = Bottone("Si", 0, 1);
+            scelta.no = Bottone("No", 0, -1);
+            scelta.attesa = 0.3f;
+        });
+        Host.Step();
+
+        Host.Tap(scelta.no);
+        Host.Run(0.4f);
+        Assert.Equal("Chiaro", PlayerPrefs.GetString("TemaAttivato"));
+        Assert.Equal("MenuIniziale", Application.loadedLevelName);
+    }
+
+    // Il bordo di uno sprite: otto copie intorno, o si spegne se lo sfondo scelto non lo vuole.
+    [Fact]
+    public void IlBordoDiUnoSpriteHaOttoCopieOSiSpegne()
+    {
+        GameObject sprite = null;
+        Host.BuildScene(() =>
+        {
+            Telecamera();
+            sprite = new GameObject("Sprite", typeof(SpriteRenderer), typeof(LerpIniziale), typeof(BordoSprite));
+        });
+        Host.Run(0.1f);
+        Assert.Equal(8, sprite.transform.childCount);
+
+        PlayerPrefs.SetInt("Sfondo0", 2);
+        Host.BuildScene(() => sprite = new GameObject("Sprite", typeof(SpriteRenderer), typeof(LerpIniziale), typeof(BordoSprite)));
+        Host.Run(0.1f);
+        Assert.False(sprite.GetComponent<BordoSprite>().enabled);
+        Assert.Empty(Host.Errors);
+    }
 }
 
 // J12: lo sfondo scelto durante la partita.
