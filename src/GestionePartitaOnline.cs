@@ -254,7 +254,7 @@ public class GestionePartitaOnline : MonoBehaviour, MPUpdateListener {
         suo3.text = PlayerPrefs.GetString("PartitaOnlineSuo3");
 
         //se premo sul pulsante di avvio partita passo alla scena dei dialoghi
-        if (Input.GetMouseButtonDown(0) && !MultiplayerController.Instance.avversarioInGioco && testoInAttesa.text != "In attesa dell'avversario...") {
+        if (Input.GetMouseButtonDown(0) && !MultiplayerController.Instance.avversarioInGioco && testoInAttesa.text != "In attesa dell'avversario..." && testoInAttesa.text != "Waiting for opponent...") {
             Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 		    RaycastHit hit;
 			if (Physics.Raycast(ray, out hit)) {

@@ -29,9 +29,9 @@ public class TestoUgualeAVoto : MonoBehaviour {
 			voto += 2;
 		}
 
-		if (PlayerPrefs.GetInt ("BestPuntiSecondoATempo") > 3 && PlayerPrefs.GetInt ("BestPuntiSecondoATempo") < 100) {
+		if (PlayerPrefs.GetFloat ("BestPuntiSecondoATempo") > 3 && PlayerPrefs.GetFloat ("BestPuntiSecondoATempo") < 100) {
 			voto ++;
-		}else if(PlayerPrefs.GetInt ("BestPuntiSecondoATempo") >= 100){
+		}else if(PlayerPrefs.GetFloat ("BestPuntiSecondoATempo") >= 100){
 			voto += 2;
 		}
 

@@ -57,4 +57,15 @@ public class PartitaATempoTests : ProvaDiScena
         Assert.Equal(3, PlayerPrefs.GetInt("UltimaPartitaATempo"));
         Assert.Equal(5000, PlayerPrefs.GetInt("BestScoreATempo"));
     }
+
+    // Il voto del giocatore conta anche il record di punti al secondo, che è un decimale.
+    [Fact]
+    public void IlVotoContaIlRecordDiPuntiAlSecondo()
+    {
+        PlayerPrefs.SetFloat("BestPuntiSecondoATempo", 5.5f);
+        TextMesh voto = null;
+        Host.BuildScene(() => voto = new GameObject("Voto", typeof(TextMesh), typeof(TestoUgualeAVoto)).GetComponent<TextMesh>());
+        Host.Step();
+        Assert.Equal("1", voto.text);
+    }
 }

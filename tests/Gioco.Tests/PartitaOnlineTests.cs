@@ -165,6 +165,18 @@ public class PartitaOnlineTests : ProvaDiScena
         Assert.True(BitConverter.ToBoolean(Mandati('G').Last(), 2));
     }
 
+    // Anche in inglese, un secondo tocco mentre si aspetta l'avversario non conta un'altra partita.
+    [Fact]
+    public void InIngleseUnSecondoToccoInAttesaNonContaUnAltraPartita()
+    {
+        PlayerPrefs.SetInt("Lingua", 2);
+        EntraNellaStanza();
+        Host.Tap(GameObject.Find("AvviaPartita"));
+        Host.Tap(GameObject.Find("AvviaPartita"));
+        Assert.Equal("Waiting for opponent...", GameObject.Find("InAttesa").GetComponent<TextMesh>().text);
+        Assert.Equal(1, PlayerPrefs.GetInt("NumeroPartitaOnline"));
+    }
+
     [Fact]
     public void IlTurnoDuraUnMinutoDalPrimoAggiornamentoDellAvversarioEPoiSiSalvanoIPunteggi()
     {
