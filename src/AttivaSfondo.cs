@@ -84,7 +84,7 @@ public class AttivaSfondo : MonoBehaviour {
 					quadro.GetComponent<LerpIniziale>().velocita = 24;
 				}
 				
-				if (hit_.collider.gameObject.name.Substring(0,6) == "Sfondo" ) {
+				if (hit_.collider.gameObject.name.StartsWith("Sfondo") ) {
 					if (PlayerPrefs.GetInt (hit_.collider.gameObject.name) == 1) {
 						// Demotes Sfondo0 to Sfondo(numeroSfondi-1) and SfondoNO from 2 to 1
 						// before the promotion, so those keys hold at most one 2.

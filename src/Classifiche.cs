@@ -35,13 +35,13 @@ public class Classifiche : MonoBehaviour {
 
 					} else {
 						
-						// The callback only logs the outcome, and ShowLeaderboardUI below runs as
-						// soon as the request is sent, without waiting for it.
+						// The leaderboard opens when the sign-in answers with success.
 						Social.localUser.Authenticate((bool success) => {
 							
 							if (success)
 							{
 								Debug.Log("Success");
+								Social.ShowLeaderboardUI ();
 							}
 							
 							else
@@ -52,8 +52,6 @@ public class Classifiche : MonoBehaviour {
 							return;
 							
 						});
-						
-						Social.ShowLeaderboardUI ();
 
 					}
 

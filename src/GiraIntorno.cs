@@ -176,6 +176,7 @@ public class GiraIntorno : MonoBehaviour {
                 freccia7.GetComponent<Attivato>().aumenta = false;
                 freccia7.GetComponent<Attivato>().diminuisci = true;
                 freccia7.GetComponent<Attivato>().velocita *=1.3f;
+                fase8 = false;
                 //a questo punto il tutorial è finito, ottengo la griglia e setto a true la bool parti
                 griglia.GetComponent<Sconfitta>().parti = true;
             }

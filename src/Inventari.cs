@@ -117,7 +117,6 @@ public class Inventari : MonoBehaviour {
 						}
 					}
 					if(hit.collider.gameObject.name=="BonusTarget" && PlayerPrefs.GetInt("BonusTarget")>0){
-						oggettiUsati++;
 						bool compare=false;
 						foreach(Transform child in griglia.transform){
 							if(child.tag=="Default" || child.tag=="Default2"){
@@ -126,6 +125,7 @@ public class Inventari : MonoBehaviour {
 							}
 						}
 						if(compare){
+							oggettiUsati++;
 						hit.collider.gameObject.transform.FindChild("Immagine").gameObject.GetComponent<EsciAlTocco> ().enabled=true;
 						hit.collider.gameObject.transform.FindChild("Immagine").gameObject.GetComponent<EsciAlTocco> ().Update ();
 						hit.collider.gameObject.transform.FindChild("Immagine").gameObject.GetComponent<EsciAlTocco> ().Forza(hit.collider.gameObject);

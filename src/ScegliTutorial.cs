@@ -18,7 +18,7 @@ public class ScegliTutorial : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if (Input.GetKeyDown (KeyCode.Escape) && presoNN == false) {
+		if (Input.GetKeyDown (KeyCode.Escape) && presoNN == false && presoT == false && presoS == false) {
 			presoNN = true;
 			GetComponent<AudioSource> ().Play ();
 			for (int i = 0; i < tutto.Length; i++) {

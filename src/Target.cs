@@ -88,7 +88,7 @@ public class Target : MonoBehaviour {
 
         if(tempPunti != griglia.punti && griglia.punti > 0){
             int random = Random.Range(0,100);
-             if(random <= (percentualeCheSiSpostiOgniMossa)){
+             if(random < (percentualeCheSiSpostiOgniMossa)){
               if(griglia.collidersBase == false){
                 int random1 = Random.Range(0, 81);
                 bool trovato = false;
