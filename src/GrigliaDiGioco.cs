@@ -707,7 +707,7 @@ public class GrigliaDiGioco : MonoBehaviour, MPUpdateListener
         testoNomeMio.text = (PlayGamesPlatform.Instance.GetUserDisplayName());
         testoPuntiAvv.text = testoPuntiAvv.GetComponent<TextMesh>().text.Replace(",", ".");
         testoPuntiMio.text = testoPuntiMio.GetComponent<TextMesh>().text.Replace(",", ".");
-        if (System.Convert.ToInt32(testoPuntiAvv.text.Replace(".", "")) > punti)
+        if (puntiArrivati > punti)
         {
             if (testoPuntiAvv.font != vantaggio)
             {
@@ -3289,7 +3289,7 @@ public class GrigliaDiGioco : MonoBehaviour, MPUpdateListener
         {
             int casella = Random.Range(0, 81);
             //Nel caso in cui il quad sia base, rendiamolo bonus
-            if (transform.GetChild(casella).GetComponent<SpriteRenderer>().sprite == spriteBase && (transform.GetChild(casella).gameObject.tag != "Preso" && transform.GetChild(casella).gameObject.tag != "Preso" && transform.GetChild(casella).gameObject.tag != "NonFarciComparireBonus" && transform.GetChild(casella).gameObject.tag != "BloccoGriglia"))
+            if (transform.GetChild(casella).GetComponent<SpriteRenderer>().sprite == spriteBase && (transform.GetChild(casella).gameObject.tag != "Preso" && transform.GetChild(casella).gameObject.tag != "Preso2" && transform.GetChild(casella).gameObject.tag != "NonFarciComparireBonus" && transform.GetChild(casella).gameObject.tag != "BloccoGriglia"))
             {
                 durata[System.Convert.ToInt16(transform.GetChild(casella).gameObject.name)] = 8;
                 transform.GetChild(casella).GetComponent<SpriteRenderer>().sprite = spriteBacchetta;
@@ -3300,7 +3300,7 @@ public class GrigliaDiGioco : MonoBehaviour, MPUpdateListener
         {
             int casella = Random.Range(0, 81);
             //Nel caso in cui il quad sia base, rendiamolo bonus
-            if (transform.GetChild(casella).GetComponent<SpriteRenderer>().sprite == spriteBase && (transform.GetChild(casella).gameObject.tag != "Preso" && transform.GetChild(casella).gameObject.tag != "Preso" && transform.GetChild(casella).gameObject.tag != "NonFarciComparireBonus" && transform.GetChild(casella).gameObject.tag != "BloccoGriglia"))
+            if (transform.GetChild(casella).GetComponent<SpriteRenderer>().sprite == spriteBase && (transform.GetChild(casella).gameObject.tag != "Preso" && transform.GetChild(casella).gameObject.tag != "Preso2" && transform.GetChild(casella).gameObject.tag != "NonFarciComparireBonus" && transform.GetChild(casella).gameObject.tag != "BloccoGriglia"))
             {
                 durata[System.Convert.ToInt16(transform.GetChild(casella).gameObject.name)] = 12;
                 transform.GetChild(casella).GetComponent<SpriteRenderer>().sprite = spriteMacchia;
@@ -3311,7 +3311,7 @@ public class GrigliaDiGioco : MonoBehaviour, MPUpdateListener
         {
             int casella = Random.Range(0, 81);
             //Nel caso in cui il quad sia base, rendiamolo bonus
-            if (transform.GetChild(casella).GetComponent<SpriteRenderer>().sprite == spriteBase && (transform.GetChild(casella).gameObject.tag != "Preso" && transform.GetChild(casella).gameObject.tag != "Preso" && transform.GetChild(casella).gameObject.tag != "NonFarciComparireBonus" && transform.GetChild(casella).gameObject.tag != "BloccoGriglia"))
+            if (transform.GetChild(casella).GetComponent<SpriteRenderer>().sprite == spriteBase && (transform.GetChild(casella).gameObject.tag != "Preso" && transform.GetChild(casella).gameObject.tag != "Preso2" && transform.GetChild(casella).gameObject.tag != "NonFarciComparireBonus" && transform.GetChild(casella).gameObject.tag != "BloccoGriglia"))
             {
                 durata[System.Convert.ToInt16(transform.GetChild(casella).gameObject.name)] = 12;
                 transform.GetChild(casella).GetComponent<SpriteRenderer>().sprite = spriteMezzo;
@@ -3322,7 +3322,7 @@ public class GrigliaDiGioco : MonoBehaviour, MPUpdateListener
         {
             int casella = Random.Range(0, 81);
             //Nel caso in cui il quad sia base, rendiamolo bonus
-            if (transform.GetChild(casella).GetComponent<SpriteRenderer>().sprite == spriteBase && (transform.GetChild(casella).gameObject.tag != "Preso" && transform.GetChild(casella).gameObject.tag != "Preso" && transform.GetChild(casella).gameObject.tag != "NonFarciComparireBonus" && transform.GetChild(casella).gameObject.tag != "BloccoGriglia"))
+            if (transform.GetChild(casella).GetComponent<SpriteRenderer>().sprite == spriteBase && (transform.GetChild(casella).gameObject.tag != "Preso" && transform.GetChild(casella).gameObject.tag != "Preso2" && transform.GetChild(casella).gameObject.tag != "NonFarciComparireBonus" && transform.GetChild(casella).gameObject.tag != "BloccoGriglia"))
             {
                 durata[System.Convert.ToInt16(transform.GetChild(casella).gameObject.name)] = 10;
                 transform.GetChild(casella).GetComponent<SpriteRenderer>().sprite = spriteMorte;
@@ -3333,7 +3333,7 @@ public class GrigliaDiGioco : MonoBehaviour, MPUpdateListener
         {
             int casella = Random.Range(0, 81);
             //Nel caso in cui il quad sia base, rendiamolo bonus
-            if (transform.GetChild(casella).GetComponent<SpriteRenderer>().sprite == spriteBase && (transform.GetChild(casella).gameObject.tag != "Preso" && transform.GetChild(casella).gameObject.tag != "Preso" && transform.GetChild(casella).gameObject.tag != "NonFarciComparireBonus" && transform.GetChild(casella).gameObject.tag != "BloccoGriglia"))
+            if (transform.GetChild(casella).GetComponent<SpriteRenderer>().sprite == spriteBase && (transform.GetChild(casella).gameObject.tag != "Preso" && transform.GetChild(casella).gameObject.tag != "Preso2" && transform.GetChild(casella).gameObject.tag != "NonFarciComparireBonus" && transform.GetChild(casella).gameObject.tag != "BloccoGriglia"))
             {
                 durata[System.Convert.ToInt16(transform.GetChild(casella).gameObject.name)] = 12;
                 transform.GetChild(casella).GetComponent<SpriteRenderer>().sprite = spriteCambio;

@@ -109,7 +109,7 @@ public class Inventari : MonoBehaviour {
 								if(child.tag=="Preso" && griglia.sovrapponi){
 									child.tag="Possibile2";
 								}
-								if(child.tag!="BloccoGriglia" && child.tag!="Preso"){//spero che nessuno si sia inserito in cima alla lista per sbaglio
+								else if(child.tag!="BloccoGriglia" && child.tag!="Preso"){//spero che nessuno si sia inserito in cima alla lista per sbaglio
 									child.tag="Possibile";
 								}
 							}

@@ -56,7 +56,7 @@ frecciaDx.GetComponent<SpriteRenderer>().color = Color.Lerp(frecciaDx.GetCompone
 frecciaSx.GetComponent<SpriteRenderer>().color = Color.Lerp(frecciaSx.GetComponent<SpriteRenderer>().color, new Color( frecciaSx.GetComponent<SpriteRenderer>().color.r, frecciaSx.GetComponent<SpriteRenderer>().color.g, frecciaSx.GetComponent<SpriteRenderer>().color.b, 1), Time.deltaTime * velocita); 
 
 frecciaDx.transform.rotation = Quaternion.Lerp(frecciaDx.transform.rotation,  Quaternion.Euler(new Vector3(0, 0, 180)), Time.deltaTime * velocita);
-frecciaSx.transform.rotation = Quaternion.Lerp(frecciaDx.transform.rotation,  Quaternion.Euler(new Vector3(0, 0, 180)), Time.deltaTime * velocita);
+frecciaSx.transform.rotation = Quaternion.Lerp(frecciaSx.transform.rotation,  Quaternion.Euler(new Vector3(0, 0, 180)), Time.deltaTime * velocita);
 }
 
 		Camera.main.transform.position = Vector3.Lerp(Camera.main.transform.position, posDx, velocita *  Time.deltaTime);
@@ -65,7 +65,7 @@ frecciaSx.transform.rotation = Quaternion.Lerp(frecciaDx.transform.rotation,  Qu
 		if(vaiSx){
 if(!GetComponent<GestisciLerp>().enabled){
 frecciaDx.transform.rotation = Quaternion.Lerp(frecciaDx.transform.rotation,  Quaternion.Euler(new Vector3(0, 0, 0)), Time.deltaTime * velocita);
-frecciaSx.transform.rotation = Quaternion.Lerp(frecciaDx.transform.rotation,  Quaternion.Euler(new Vector3(0, 0, 180)), Time.deltaTime * velocita);
+frecciaSx.transform.rotation = Quaternion.Lerp(frecciaSx.transform.rotation,  Quaternion.Euler(new Vector3(0, 0, 180)), Time.deltaTime * velocita);
 
 frecciaDx.GetComponent<SpriteRenderer>().color = Color.Lerp(frecciaDx.GetComponent<SpriteRenderer>().color, new Color( frecciaDx.GetComponent<SpriteRenderer>().color.r, frecciaDx.GetComponent<SpriteRenderer>().color.g, frecciaDx.GetComponent<SpriteRenderer>().color.b, 1), Time.deltaTime * velocita); 
 frecciaSx.GetComponent<SpriteRenderer>().color = Color.Lerp(frecciaSx.GetComponent<SpriteRenderer>().color, new Color( frecciaSx.GetComponent<SpriteRenderer>().color.r, frecciaSx.GetComponent<SpriteRenderer>().color.g, frecciaSx.GetComponent<SpriteRenderer>().color.b, 0), Time.deltaTime * velocita); 

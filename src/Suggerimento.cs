@@ -31,7 +31,7 @@ public class Suggerimento : MonoBehaviour {
 				return;
         }
 
-        if(punti < 100){
+        if(punti < 100 && punti >= 70){
 			if (PlayerPrefs.GetInt ("Lingua") == 1) {
 				stringaFinale = "Che punteggio basso! Sicuro di aver \n usato abbastanza bonus?";
 			}

@@ -12,7 +12,7 @@ public class Tempo : MonoBehaviour {
 
 	void Update () {
 		if(tempo > 0){
-			testo.GetComponent<TextMesh>().text = tempo.ToString("##,#");
+			testo.GetComponent<TextMesh>().text = tempo.ToString("##,0");
 		}else testo.GetComponent<TextMesh>().text = "0"; 
 		
 		if (griglia.GetComponent<RiavviaPartita>().riavvia == true) {

@@ -6,11 +6,16 @@ public class TempoDiGioco : MonoBehaviour {
 		DontDestroyOnLoad (gameObject);
 	}
 
+	//perso il fuoco, il tempo fino a lì è già stato aggiunto
+	bool senzaFuoco;
+
 	void OnApplicationQuit(){
-		PlayerPrefs.SetFloat ("TempoDiGiocoComplessivo", (PlayerPrefs.GetFloat ("TempoDiGiocoComplessivo") + Time.realtimeSinceStartup));
+		if (!senzaFuoco)
+			PlayerPrefs.SetFloat ("TempoDiGiocoComplessivo", (PlayerPrefs.GetFloat ("TempoDiGiocoComplessivo") + Time.realtimeSinceStartup));
 	}
 
 	void OnApplicationFocus(bool focusStatus) {
+		senzaFuoco = !focusStatus;
 		if(focusStatus) {
 			PlayerPrefs.SetFloat ("TempoDiGiocoComplessivo", (PlayerPrefs.GetFloat ("TempoDiGiocoComplessivo") - Time.realtimeSinceStartup));
 		}else{

@@ -123,7 +123,7 @@ public class TestoUgualeA : MonoBehaviour {
 				griglia2.haiPerso = true;
 				questo.text = prima + "0" + dopo;
 			}else
-				questo.text =  prima + tempo2.ToString("#") + dopo;
+				questo.text =  prima + tempo2.ToString("0") + dopo;
 			
 			if(questo.text != temp){
 				this.GetComponent<Bordo>().Update();
