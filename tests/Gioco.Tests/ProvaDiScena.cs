@@ -19,6 +19,9 @@ public abstract class ProvaDiScena
         }
     }
 
+    // Un punto dello schermo dove non c'è niente da toccare.
+    protected static readonly Vector3 vuoto = new Vector3(60, 60);
+
     protected static GameObject Telecamera(params Type[] componenti)
     {
         GameObject camera = new GameObject("Main Camera", typeof(Camera));

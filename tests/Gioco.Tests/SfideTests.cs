@@ -125,7 +125,7 @@ public class SfideTests : ProvaDiScena
 
         Host.Hold(Host.ScreenPoint(GameObject.Find("FrecciaDx")));
         Host.Run(1);
-        Host.Hold(new Vector3(60, 60));
+        Host.Hold(vuoto);
         Host.Run(0.5f);
         Host.Release();
         Host.Step();

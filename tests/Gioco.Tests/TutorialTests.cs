@@ -7,8 +7,6 @@ using Xunit;
 // J10: i tutorial.
 public class TutorialTests : ProvaDiScena
 {
-    static readonly Vector3 vuoto = new Vector3(60, 60);
-
     // Un bersaglio da toccare: uno col bonus cercato, se c'è, altrimenti il primo.
     static GameObject Bersaglio(GrigliaDiGioco g, Sprite preferito = null)
     {
