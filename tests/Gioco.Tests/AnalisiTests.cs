@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.Analytics;
 using Xunit;
 
-// J19: gli eventi di Analytics.
+// Gli eventi di Analytics.
 public class AnalisiTests : ProvaDiScena
 {
     [Fact]

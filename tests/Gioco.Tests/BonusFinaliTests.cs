@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J7: ricominciare con un bonus dopo la sconfitta.
+// Ricominciare con un bonus dopo la sconfitta.
 public class BonusFinaliTests : ProvaDiScena
 {
     void Resurrezione(int ultimaPartita)

@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.Analytics;
 using Xunit;
 
-// J16: Facebook.
+// Facebook.
 public class FacebookTests : ProvaDiScena
 {
     static void Accedi() { FB.Login("public_profile", null); }

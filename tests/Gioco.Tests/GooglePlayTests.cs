@@ -2,7 +2,7 @@ using GooglePlayGames;
 using UnityEngine;
 using Xunit;
 
-// J14: l'accesso a Google Play, le classifiche e gli obiettivi. Il gioco attiva la piattaforma
+// L'accesso a Google Play, le classifiche e gli obiettivi. Il gioco attiva la piattaforma
 // nelle sue schermate iniziali (ToccaPerContinuare); qui la attiva la prova.
 public class GooglePlayTests : ProvaDiScena
 {

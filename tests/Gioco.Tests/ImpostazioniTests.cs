@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J13: volume e impostazioni.
+// Volume e impostazioni.
 public class ImpostazioniTests : ProvaDiScena
 {
     [Fact]
@@ -55,7 +55,7 @@ public class ImpostazioniTests : ProvaDiScena
     }
 }
 
-// J13: la lingua.
+// La lingua.
 public class LinguaTests : ProvaDiScena
 {
     static void PrimoAvvio(SystemLanguage lingua)

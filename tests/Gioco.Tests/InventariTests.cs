@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// J8: i bonus dell'inventario durante la partita.
+// I bonus dell'inventario durante la partita.
 public class InventariTests : ProvaDiScena
 {
     static readonly string[] bonus = { "Bonus4x", "BonusMagnete", "BonusTarget", "BonusBox", "BonusDito", "BonusGun", "BonusPerCaso" };

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.Analytics;
 using Xunit;
 
-// J2: il menu principale e la scelta della modalità.
+// Il menu principale e la scelta della modalità.
 public class MenuTests : ProvaDiScena
 {
     GameObject Menu()

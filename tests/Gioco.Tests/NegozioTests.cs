@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J11: il negozio a crediti.
+// Il negozio a crediti.
 public class NegozioTests : ProvaDiScena
 {
     void ScenaSfondi()
@@ -65,7 +65,7 @@ public class NegozioTests : ProvaDiScena
     }
 }
 
-// J11: il negozio a soldi veri.
+// Il negozio a soldi veri.
 public class NegozioCreditiTests : ProvaDiScena
 {
     [Fact]

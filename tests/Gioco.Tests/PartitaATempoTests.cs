@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J5: la partita a tempo.
+// La partita a tempo.
 public class PartitaATempoTests : ProvaDiScena
 {
     [Fact]

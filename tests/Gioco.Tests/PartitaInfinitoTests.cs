@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J3 e J4: la partita infinita sulla griglia 9x9.
+// La partita infinita sulla griglia 9x9.
 public class PartitaInfinitoTests : ProvaDiScena
 {
     [Fact]

@@ -7,7 +7,7 @@ using GooglePlayGames.BasicApi.Multiplayer;
 using UnityEngine;
 using Xunit;
 
-// J15: la sfida online. La prova fa l'avversario: dà la stanza, i suoi messaggi (fatti come li fanno
+// La sfida online. La prova fa l'avversario: dà la stanza, i suoi messaggi (fatti come li fanno
 // i suoi script) e la sua uscita, e legge quello che mandano gli script del giocatore.
 public class PartitaOnlineTests : ProvaDiScena
 {

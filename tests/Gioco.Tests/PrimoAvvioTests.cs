@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.Analytics;
 using Xunit;
 
-// J1: il primo avvio.
+// Il primo avvio.
 public class PrimoAvvioTests : ProvaDiScena
 {
     void ScenaInizializzazione()

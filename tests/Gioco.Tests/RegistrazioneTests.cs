@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J18: la registrazione della partita con Everyplay.
+// La registrazione della partita con Everyplay.
 public class RegistrazioneTests : ProvaDiScena
 {
     [Fact]

@@ -3,7 +3,7 @@ using GooglePlayGames.BasicApi.SavedGame;
 using UnityEngine;
 using Xunit;
 
-// J17: i salvataggi nel cloud di Google Play.
+// I salvataggi nel cloud di Google Play.
 public class SalvataggiTests : ProvaDiScena
 {
     [Fact]

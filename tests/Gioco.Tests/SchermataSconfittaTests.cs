@@ -2,7 +2,7 @@ using GooglePlayGames;
 using UnityEngine;
 using Xunit;
 
-// J6: la schermata di fine partita.
+// La schermata di fine partita.
 public class SchermataSconfittaTests : ProvaDiScena
 {
     // La schermata dopo una partita infinita (o a tempo), con il giocatore connesso a Google Play.

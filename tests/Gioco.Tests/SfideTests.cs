@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// J9: le sfide.
+// Le sfide.
 public class SfideTests : ProvaDiScena
 {
     [Fact]

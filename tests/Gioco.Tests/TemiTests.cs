@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J12: scelta dello sfondo e del tema.
+// Scelta dello sfondo e del tema.
 public class TemiTests : ProvaDiScena
 {
     [Fact]
@@ -106,7 +106,7 @@ public class TemiTests : ProvaDiScena
     }
 }
 
-// J12: lo sfondo scelto durante la partita.
+// Lo sfondo scelto durante la partita.
 public class SfondoInPartitaTests : ProvaDiScena
 {
     static GameObject sfondi;

@@ -4,7 +4,7 @@ using GooglePlayGames;
 using UnityEngine;
 using Xunit;
 
-// J10: i tutorial.
+// I tutorial.
 public class TutorialTests : ProvaDiScena
 {
     // Un bersaglio da toccare: uno col bonus cercato, se c'è, altrimenti il primo.
