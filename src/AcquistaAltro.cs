@@ -38,21 +38,21 @@ public class AcquistaAltro : MonoBehaviour {
 		{
 			costoInt2 = "10";
 		}
-		if(PlayerPrefs.GetInt ("Lingua") == 1)
+		if(PlayerPrefs.GetInt ("Lingua") == (int)LANGUAGE.ITALIAN)
 		{
 			costo.text = "Costo: " + costoInt + " crediti";
 		}
-		if(PlayerPrefs.GetInt ("Lingua") == 2)
+		if(PlayerPrefs.GetInt ("Lingua") == (int)LANGUAGE.ENGLISH)
 		{
 			costo.text = "Cost: " + costoInt + " credits";
 		}
 		costoInt2 = (System.Convert.ToInt32(System.Convert.ToSingle(costoInt2))).ToString();
 
-		if(PlayerPrefs.GetInt ("Lingua") == 1)
+		if(PlayerPrefs.GetInt ("Lingua") == (int)LANGUAGE.ITALIAN)
 		{
 			costo2.text = "Costo: " + costoInt2 + " crediti";
 		}
-		if(PlayerPrefs.GetInt ("Lingua") == 2)
+		if(PlayerPrefs.GetInt ("Lingua") == (int)LANGUAGE.ENGLISH)
 		{
 			costo2.text = "Cost: " + costoInt2 + " credits";
 		}

@@ -28,7 +28,7 @@ public class AttivaSfondo : MonoBehaviour {
 
 		// Places quadro's lerp target 0.316 below whichever dynamic-background button matches the
 		// saved flag, so quadro starts under the current setting.
-		if (PlayerPrefs.GetInt ("SfondoDinamico") == 1)
+		if (PlayerPrefs.GetInt ("SfondoDinamico") == (int)E_SI_NO.SI)
 			quadro.GetComponent<LerpIniziale>().posFinale = new Vector3(GameObject.Find("SiDinamico").GetComponent<LerpIniziale>().posFinale.x, GameObject.Find("SiDinamico").GetComponent<LerpIniziale>().posFinale.y - 0.316f, quadro.GetComponent<LerpIniziale>().posFinale.z);
 		else
 			quadro.GetComponent<LerpIniziale>().posFinale = new Vector3(GameObject.Find("NoDinamico").GetComponent<LerpIniziale>().posFinale.x, GameObject.Find("NoDinamico").GetComponent<LerpIniziale>().posFinale.y - 0.316f, quadro.GetComponent<LerpIniziale>().posFinale.z);
@@ -74,13 +74,13 @@ public class AttivaSfondo : MonoBehaviour {
 			{
 				if (hit_.collider.gameObject.name == "SiDinamico") {
 					quadro.GetComponent<LerpIniziale>().posFinale = new Vector3(hit_.collider.transform.position.x, hit_.collider.transform.position.y - 0.316f, quadro.transform.position.z);
-					PlayerPrefs.SetInt("SfondoDinamico" , 1);
+					PlayerPrefs.SetInt("SfondoDinamico" , (int)E_SI_NO.SI);
 					quadro.GetComponent<LerpIniziale>().velocita = 24;
 				}
 				
 				if (hit_.collider.gameObject.name == "NoDinamico") {
 					quadro.GetComponent<LerpIniziale>().posFinale = new Vector3(hit_.collider.transform.position.x, hit_.collider.transform.position.y - 0.316f, quadro.transform.position.z);
-					PlayerPrefs.SetInt("SfondoDinamico" , 0);
+					PlayerPrefs.SetInt("SfondoDinamico" , (int)E_SI_NO.NO);
 					quadro.GetComponent<LerpIniziale>().velocita = 24;
 				}
 				

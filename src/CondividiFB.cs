@@ -20,7 +20,7 @@ public class CondividiFB : MonoBehaviour {
 
 			// Only Lingua values 1 and 2 post anything; any other value sends nothing, so no
 			// reward follows.
-			if (PlayerPrefs.GetInt ("Lingua") == 1) {
+			if (PlayerPrefs.GetInt ("Lingua") == (int)LANGUAGE.ITALIAN) {
 			
 				// The link carries the user id as challenge_brag when logged in, and "guest"
 				// otherwise.
@@ -41,7 +41,7 @@ public class CondividiFB : MonoBehaviour {
 			
 			}
 
-			if (PlayerPrefs.GetInt ("Lingua") == 2) {
+			if (PlayerPrefs.GetInt ("Lingua") == (int)LANGUAGE.ENGLISH) {
 				
 				FB.Feed (
 					string.Empty,

@@ -62,7 +62,7 @@ public class CondividiPunteggio : MonoBehaviour {
 
 					if (infinito == true) {
 
-						if (PlayerPrefs.GetInt ("Lingua") == 1) {
+						if (PlayerPrefs.GetInt ("Lingua") == (int)LANGUAGE.ITALIAN) {
 
 							FB.Feed (
 								string.Empty,
@@ -81,7 +81,7 @@ public class CondividiPunteggio : MonoBehaviour {
 
 						}
 
-						if (PlayerPrefs.GetInt ("Lingua") == 2) {
+						if (PlayerPrefs.GetInt ("Lingua") == (int)LANGUAGE.ENGLISH) {
 							
 							FB.Feed (
 								string.Empty,
@@ -106,7 +106,7 @@ public class CondividiPunteggio : MonoBehaviour {
 					// same wording pattern.
 					if (atempo == true) {
 
-						if (PlayerPrefs.GetInt ("Lingua") == 1) {
+						if (PlayerPrefs.GetInt ("Lingua") == (int)LANGUAGE.ITALIAN) {
 
 							FB.Feed (
 								string.Empty,
@@ -125,7 +125,7 @@ public class CondividiPunteggio : MonoBehaviour {
 							
 						}
 						
-						if (PlayerPrefs.GetInt ("Lingua") == 2) {
+						if (PlayerPrefs.GetInt ("Lingua") == (int)LANGUAGE.ENGLISH) {
 							
 							FB.Feed (
 								string.Empty,

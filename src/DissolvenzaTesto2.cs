@@ -16,7 +16,7 @@ public class DissolvenzaTesto2 : MonoBehaviour {
 		alphazero = new Color (GetComponent<TextMesh> ().color.r, GetComponent<TextMesh> ().color.g, GetComponent<TextMesh> ().color.b, 0);
 		diminuisci = true;
 		if (gameObject.name == "AvvisoRicompensa") {
-			if (PlayerPrefs.GetInt("Lingua") == 1) {
+			if (PlayerPrefs.GetInt("Lingua") == (int)LANGUAGE.ITALIAN) {
 				tempTesto = "(solo in modalità infinito-a tempo)";
 			} else {
 				tempTesto = "(just in unlimited and timed mode)";

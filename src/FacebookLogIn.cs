@@ -39,7 +39,7 @@ public class FacebookLogIn : MonoBehaviour {
 	}
 
 	public void ShareWithFriends () {
-		if (PlayerPrefs.GetInt("Lingua") == 1) {
+		if (PlayerPrefs.GetInt("Lingua") == (int)LANGUAGE.ITALIAN) {
 			FB.Feed(string.Empty, "http://apps.facebook.com/" + FB.AppId + "/?challenge_brag=" + (FB.IsLoggedIn ? FB.UserId : "guest"),
 				"Gioca anche tu a 9x9!", "Qualcuno riuscirà a battermi?", string.Empty, "http://imageshack.com/a/img661/5083/nTIwtq.png",
 				string.Empty, string.Empty, string.Empty, string.Empty, null, null);

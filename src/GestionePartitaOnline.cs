@@ -123,7 +123,7 @@ public class GestionePartitaOnline : MonoBehaviour, MPUpdateListener {
         //mando l'altro giocatore il messaggio col tag per la variabile nomePresente settata a true
         _updateMessage.Clear();
         _updateMessage.Add(_protocolVersion);
-        _updateMessage.Add(((byte) 'N'));
+        _updateMessage.Add((byte)MessageType.NOME);
         byte[] dati = _updateMessage.ToArray();
         byte[] dati2 = Encoding.ASCII.GetBytes(GooglePlayGames.PlayGamesPlatform.Instance.GetUserDisplayName());
         byte[] arrayconcat = new byte[dati.Length+dati2.Length];
@@ -157,10 +157,10 @@ public class GestionePartitaOnline : MonoBehaviour, MPUpdateListener {
         //dialoghi scorrevoli
         if (testoInAttesa.text != "In attesa dell'avversario..." && testoInAttesa.text != "Waiting for opponent...") {
             if (MultiplayerController.Instance.avversarioInGioco) {
-                if (PlayerPrefs.GetInt("Lingua") == 1) {
+                if (PlayerPrefs.GetInt("Lingua") == (int)LANGUAGE.ITALIAN) {
                     testoInAttesa.text = "In attesa che l'avversario finisca il turno";
                 }
-                if (PlayerPrefs.GetInt("Lingua") == 2) {
+                if (PlayerPrefs.GetInt("Lingua") == (int)LANGUAGE.ENGLISH) {
                     testoInAttesa.text = "Waiting for opponent to finish game...";
                 }
             }
@@ -230,7 +230,7 @@ public class GestionePartitaOnline : MonoBehaviour, MPUpdateListener {
         if (volteNome > 0) {
             _updateMessage.Clear();
             _updateMessage.Add(_protocolVersion);
-            _updateMessage.Add(((byte) 'N'));
+            _updateMessage.Add((byte)MessageType.NOME);
             byte[] dati = _updateMessage.ToArray();
             byte[] dati2 = Encoding.ASCII.GetBytes(GooglePlayGames.PlayGamesPlatform.Instance.GetUserDisplayName());
             byte[] arrayconcat = new byte[dati.Length+dati2.Length];
@@ -261,10 +261,10 @@ public class GestionePartitaOnline : MonoBehaviour, MPUpdateListener {
                 if (hit.collider.gameObject.name == "AvviaPartita") {
                     //comunico alle playerPrefs il numero di partita che sto per provare
                     PlayerPrefs.SetInt("NumeroPartitaOnline",PlayerPrefs.GetInt("NumeroPartitaOnline")+1);
-                    if (PlayerPrefs.GetInt("Lingua") == 1) {
+                    if (PlayerPrefs.GetInt("Lingua") == (int)LANGUAGE.ITALIAN) {
                         testoInAttesa.text = "In attesa dell'avversario...";
                     }
-                    if (PlayerPrefs.GetInt("Lingua") == 2) {
+                    if (PlayerPrefs.GetInt("Lingua") == (int)LANGUAGE.ENGLISH) {
                         testoInAttesa.text = "Waiting for opponent...";
                     }
                     preso = true;
@@ -272,10 +272,10 @@ public class GestionePartitaOnline : MonoBehaviour, MPUpdateListener {
                     MultiplayerController.Instance.MandaPronto();
                 }
                 if (hit.collider.gameObject.name == "RiavviaPartita") {
-                    if (PlayerPrefs.GetInt("Lingua") == 1) {
+                    if (PlayerPrefs.GetInt("Lingua") == (int)LANGUAGE.ITALIAN) {
                         testoInAttesa.text = "In attesa dell'avversario...";
                     }
-                    if (PlayerPrefs.GetInt("Lingua") == 2) {
+                    if (PlayerPrefs.GetInt("Lingua") == (int)LANGUAGE.ENGLISH) {
                         testoInAttesa.text = "Waiting for opponent...";
                     }
                     preso = true;

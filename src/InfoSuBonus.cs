@@ -53,90 +53,90 @@ public class InfoSuBonus : MonoBehaviour {
 					finestraApri = true;
 					finestra.transform.position = new Vector3 (finestra.transform.position.x,-7,finestra.transform.position.z);
 					if (hit.collider.gameObject.name == "InfoMagnete") {
-						if (PlayerPrefs.GetInt ("Lingua") == 1) {
+						if (PlayerPrefs.GetInt ("Lingua") == (int)LANGUAGE.ITALIAN) {
 							finestra.transform.FindChild ("Testo").gameObject.GetComponent<TextMesh> ().text = bonusMagnete;
 						}
-						if (PlayerPrefs.GetInt ("Lingua") == 2) {
+						if (PlayerPrefs.GetInt ("Lingua") == (int)LANGUAGE.ENGLISH) {
 							finestra.transform.FindChild ("Testo").gameObject.GetComponent<TextMesh> ().text = bonusMagneteI;
 						}
 					}
 					if (hit.collider.gameObject.name == "Info4x") {
-						if (PlayerPrefs.GetInt ("Lingua") == 1) {
+						if (PlayerPrefs.GetInt ("Lingua") == (int)LANGUAGE.ITALIAN) {
 							finestra.transform.FindChild ("Testo").gameObject.GetComponent<TextMesh> ().text = bonus4x;
 						}
-						if (PlayerPrefs.GetInt ("Lingua") == 2) {
+						if (PlayerPrefs.GetInt ("Lingua") == (int)LANGUAGE.ENGLISH) {
 							finestra.transform.FindChild ("Testo").gameObject.GetComponent<TextMesh> ().text = bonus4xI;
 						}
 					}
 					if (hit.collider.gameObject.name == "InfoMano") {
-						if (PlayerPrefs.GetInt ("Lingua") == 1) {
+						if (PlayerPrefs.GetInt ("Lingua") == (int)LANGUAGE.ITALIAN) {
 							finestra.transform.FindChild ("Testo").gameObject.GetComponent<TextMesh> ().text = bonusDito;
 						}
-						if (PlayerPrefs.GetInt ("Lingua") == 2) {
+						if (PlayerPrefs.GetInt ("Lingua") == (int)LANGUAGE.ENGLISH) {
 							finestra.transform.FindChild ("Testo").gameObject.GetComponent<TextMesh> ().text = bonusDitoI;
 						}
 					}
 					if (hit.collider.gameObject.name == "InfoCarretto") {
-						if (PlayerPrefs.GetInt ("Lingua") == 1) {
+						if (PlayerPrefs.GetInt ("Lingua") == (int)LANGUAGE.ITALIAN) {
 							finestra.transform.FindChild ("Testo").gameObject.GetComponent<TextMesh> ().text = bonusBox;
 						}
-						if (PlayerPrefs.GetInt ("Lingua") == 2) {
+						if (PlayerPrefs.GetInt ("Lingua") == (int)LANGUAGE.ENGLISH) {
 							finestra.transform.FindChild ("Testo").gameObject.GetComponent<TextMesh> ().text = bonusBoxI;
 						}
 					}
 					if (hit.collider.gameObject.name == "InfoTarget") {
-						if (PlayerPrefs.GetInt ("Lingua") == 1) {
+						if (PlayerPrefs.GetInt ("Lingua") == (int)LANGUAGE.ITALIAN) {
 							finestra.transform.FindChild ("Testo").gameObject.GetComponent<TextMesh> ().text = bonusTarget;
 						}
-						if (PlayerPrefs.GetInt ("Lingua") == 2) {
+						if (PlayerPrefs.GetInt ("Lingua") == (int)LANGUAGE.ENGLISH) {
 							finestra.transform.FindChild ("Testo").gameObject.GetComponent<TextMesh> ().text = bonusTargetI;
 						}
 					}
 					if (hit.collider.gameObject.name == "InfoPacco") {
-						if (PlayerPrefs.GetInt ("Lingua") == 1) {
+						if (PlayerPrefs.GetInt ("Lingua") == (int)LANGUAGE.ITALIAN) {
 							finestra.transform.FindChild ("Testo").gameObject.GetComponent<TextMesh> ().text = bonusPacchetto;
 						}
-						if (PlayerPrefs.GetInt ("Lingua") == 2) {
+						if (PlayerPrefs.GetInt ("Lingua") == (int)LANGUAGE.ENGLISH) {
 							finestra.transform.FindChild ("Testo").gameObject.GetComponent<TextMesh> ().text = bonusPacchettoI;
 						}
 					}
 					if (hit.collider.gameObject.name == "InfoRisMeta") {
-						if (PlayerPrefs.GetInt ("Lingua") == 1) {
+						if (PlayerPrefs.GetInt ("Lingua") == (int)LANGUAGE.ITALIAN) {
 							finestra.transform.FindChild ("Testo").gameObject.GetComponent<TextMesh> ().text = bonusRisMeta;
 						}
-						if (PlayerPrefs.GetInt ("Lingua") == 2) {
+						if (PlayerPrefs.GetInt ("Lingua") == (int)LANGUAGE.ENGLISH) {
 							finestra.transform.FindChild ("Testo").gameObject.GetComponent<TextMesh> ().text = bonusRisMetaI;
 						}
 					}
 					if (hit.collider.gameObject.name == "InfoRisTutta") {
-						if (PlayerPrefs.GetInt ("Lingua") == 1) {
+						if (PlayerPrefs.GetInt ("Lingua") == (int)LANGUAGE.ITALIAN) {
 							finestra.transform.FindChild ("Testo").gameObject.GetComponent<TextMesh> ().text = bonusRisTutta;
 						}
-						if (PlayerPrefs.GetInt ("Lingua") == 2) {
+						if (PlayerPrefs.GetInt ("Lingua") == (int)LANGUAGE.ENGLISH) {
 							finestra.transform.FindChild ("Testo").gameObject.GetComponent<TextMesh> ().text = bonusRisTuttaI;
 						}
 					}
 					if (hit.collider.gameObject.name == "InfoGun") {
-						if (PlayerPrefs.GetInt ("Lingua") == 1) {
+						if (PlayerPrefs.GetInt ("Lingua") == (int)LANGUAGE.ITALIAN) {
 							finestra.transform.FindChild ("Testo").gameObject.GetComponent<TextMesh> ().text = bonusGun;
 						}
-						if (PlayerPrefs.GetInt ("Lingua") == 2) {
+						if (PlayerPrefs.GetInt ("Lingua") == (int)LANGUAGE.ENGLISH) {
 							finestra.transform.FindChild ("Testo").gameObject.GetComponent<TextMesh> ().text = bonusGunI;
 						}
 					}
 					if (hit.collider.gameObject.name == "InfoRaddoppia") {
-						if (PlayerPrefs.GetInt ("Lingua") == 1) {
+						if (PlayerPrefs.GetInt ("Lingua") == (int)LANGUAGE.ITALIAN) {
 							finestra.transform.FindChild ("Testo").gameObject.GetComponent<TextMesh> ().text = bonusRaddoppia;
 						}
-						if (PlayerPrefs.GetInt ("Lingua") == 2) {
+						if (PlayerPrefs.GetInt ("Lingua") == (int)LANGUAGE.ENGLISH) {
 							finestra.transform.FindChild ("Testo").gameObject.GetComponent<TextMesh> ().text = bonusRaddoppiaI;
 						}
 					}
 					if (hit.collider.gameObject.name == "InfoPerCaso") {
-						if (PlayerPrefs.GetInt ("Lingua") == 1) {
+						if (PlayerPrefs.GetInt ("Lingua") == (int)LANGUAGE.ITALIAN) {
 							finestra.transform.FindChild ("Testo").gameObject.GetComponent<TextMesh> ().text = bonusPerCaso;
 						}
-						if (PlayerPrefs.GetInt ("Lingua") == 2) {
+						if (PlayerPrefs.GetInt ("Lingua") == (int)LANGUAGE.ENGLISH) {
 							finestra.transform.FindChild ("Testo").gameObject.GetComponent<TextMesh> ().text = bonusPerCasoI;
 						}
 					}

@@ -19,9 +19,9 @@ public class InvitaAmici : MonoBehaviour {
 	void Update () {
 		if(RaycastFunction. Instance.RitornaHit() == gameObject)
 		{
-			if (PlayerPrefs.GetInt("Lingua")==1)
+			if (PlayerPrefs.GetInt("Lingua")==(int)LANGUAGE.ITALIAN)
 				FB.AppRequest ("Che gioco fantastico!",null,null,null,null,null,null,Callback);
-			if (PlayerPrefs.GetInt("Lingua")==2)
+			if (PlayerPrefs.GetInt("Lingua")==(int)LANGUAGE.ENGLISH)
 				FB.AppRequest ("Che gioco fantastico!",null,null,null,null,null,null,Callback);
 		
 		}

@@ -1,5 +1,5 @@
 /*
- * Valori della preferenza "Lingua": i file controllano 1 per l'italiano e 2 per l'inglese.
+ * Valori della preferenza "Lingua"; i testi del gioco sono in italiano e in inglese.
  */
 public enum LANGUAGE {
 	ITALIAN = 1,

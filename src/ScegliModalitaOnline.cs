@@ -77,12 +77,12 @@ public class ScegliModalitaOnline : MonoBehaviour, MPLobbyListener
 					PlayGamesPlatform.Activate();
 					PlayGamesPlatform.Instance.RealTime.CreateWithInvitationScreen(1,1,0,MultiplayerController.Instance);
 
-					if(PlayerPrefs.GetInt("Lingua") == 1)
+					if(PlayerPrefs.GetInt("Lingua") == (int)LANGUAGE.ITALIAN)
 					{
 						MultiplayerController.Instance.ShowMPStatus("Attendi...");
 					}
 
-					if(PlayerPrefs.GetInt("Lingua") == 2)
+					if(PlayerPrefs.GetInt("Lingua") == (int)LANGUAGE.ENGLISH)
 					{
 						MultiplayerController.Instance.ShowMPStatus("Wait...");
 					}
@@ -98,12 +98,12 @@ public class ScegliModalitaOnline : MonoBehaviour, MPLobbyListener
 					// Giochiamo con un amico
 					PlayGamesPlatform.Instance.RealTime.AcceptFromInbox(MultiplayerController.Instance);
 
-					if(PlayerPrefs.GetInt("Lingua") == 1)
+					if(PlayerPrefs.GetInt("Lingua") == (int)LANGUAGE.ITALIAN)
 					{
 						MultiplayerController.Instance.ShowMPStatus("Attendi...");
 					}
 					
-					if(PlayerPrefs.GetInt("Lingua") == 2)
+					if(PlayerPrefs.GetInt("Lingua") == (int)LANGUAGE.ENGLISH)
 					{
 						MultiplayerController.Instance.ShowMPStatus("Wait...");
 					}

@@ -128,9 +128,9 @@ public class SchermataSconfitta : MonoBehaviour {
 				}
 				if (hit.collider.gameObject.name == "Replay") {
 					string stringa = string.Empty;
-					if (PlayerPrefs.GetInt ("Lingua") == 1) {
+					if (PlayerPrefs.GetInt ("Lingua") == (int)LANGUAGE.ITALIAN) {
 					stringa = "Ho appena fatto " + PlayerPrefs.GetString ("UltimaPartitaEveryplay") + " punti in 9x9 !";
-					} else if (PlayerPrefs.GetInt ("Lingua") == 2) {
+					} else if (PlayerPrefs.GetInt ("Lingua") == (int)LANGUAGE.ENGLISH) {
 					stringa = "I've just reached " + PlayerPrefs.GetString ("UltimaPartitaEveryplay") + " points in 9x9 !";
 					}
 					Everyplay.SetMetadata ("stringa",stringa);

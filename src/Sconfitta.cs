@@ -84,7 +84,7 @@ public class Sconfitta : MonoBehaviour {
 			
 			_updateMessage.Add((byte)1);
 				
-			_updateMessage.Add((byte)('A'));
+			_updateMessage.Add((byte)MessageType.FINE_PARTITA);
 				float puntiForFile = 789;
 			bool online = false;
 				

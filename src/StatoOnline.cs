@@ -17,7 +17,7 @@ public class StatoOnline : MonoBehaviour {
 
 	void Update () {
 		if (!stato2) {
-			if (PlayerPrefs.GetInt ("Lingua") == 1) {
+			if (PlayerPrefs.GetInt ("Lingua") == (int)LANGUAGE.ITALIAN) {
 				questo.text = "In attesa dell'avversario...";
 			} else {
 				questo.text = "Waiting for opponent...";

@@ -17,7 +17,7 @@ public class Test : MonoBehaviour {
 		{
 			string daInviare = "MARIO BIANCHI";
 			_updateMessage.Add( 1 );
-			_updateMessage.Add( 78 );
+			_updateMessage.Add( (byte)MessageType.NOME );
 			byte[] bytes = _updateMessage.ToArray();
 			byte[] a = Encoding.ASCII.GetBytes (daInviare);
 			byte[] combinedFront = new byte[bytes.Length + a.Length];

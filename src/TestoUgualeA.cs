@@ -195,13 +195,13 @@ public class TestoUgualeA : MonoBehaviour {
 			return;
 		}
 		if (SFIDEdescr == true) {
-			if(PlayerPrefs.GetInt("Lingua") == 1){
+			if(PlayerPrefs.GetInt("Lingua") == (int)LANGUAGE.ITALIAN){
 				gameObject.GetComponent<DissolvenzaTesto>().tempTesto = script.GetComponent<Scorri>().descrizione[script.GetComponent<Scorri>().indice];
 			}else gameObject.GetComponent<DissolvenzaTesto>().tempTesto = script.GetComponent<Scorri>().descrizioneEng[script.GetComponent<Scorri>().indice];
 			return;
 		}
 		if (SFIDEricom == true) {
-			if(PlayerPrefs.GetInt("Lingua") == 1){
+			if(PlayerPrefs.GetInt("Lingua") == (int)LANGUAGE.ITALIAN){
 				gameObject.GetComponent<DissolvenzaTesto>().tempTesto = script.GetComponent<Scorri>().ricompensa[script.GetComponent<Scorri>().indice];
 			}else gameObject.GetComponent<DissolvenzaTesto>().tempTesto = script.GetComponent<Scorri>().ricompensaEng[script.GetComponent<Scorri>().indice];
 			return;
@@ -215,7 +215,7 @@ public class TestoUgualeA : MonoBehaviour {
 			return;
 		}
 		if (indiceSfida == true) {
-			if(PlayerPrefs.GetInt("Lingua") == 1){
+			if(PlayerPrefs.GetInt("Lingua") == (int)LANGUAGE.ITALIAN){
 				questo.text = prima + (script.GetComponent<Scorri>().indice + 1 + script.GetComponent<Scorri>().aumentoI).ToString() + dopo;
 			}else questo.text = "challenge " + (script.GetComponent<Scorri>().indice + 1 + script.GetComponent<Scorri>().aumentoI).ToString();
 			return;

@@ -23,9 +23,9 @@ public class TutorialFinale : MonoBehaviour {
 	public AudioSource audioPunti;
 
 	void Start () {
-		if(PlayerPrefs.GetInt("Lingua") == 1)
+		if(PlayerPrefs.GetInt("Lingua") == (int)LANGUAGE.ITALIAN)
 		testo.tempTesto = "prova a toccare quel quadratino...";
-		if(PlayerPrefs.GetInt("Lingua") == 2)
+		if(PlayerPrefs.GetInt("Lingua") == (int)LANGUAGE.ENGLISH)
 		testo.tempTesto = "tap that square...";
 	}
 

@@ -20,7 +20,7 @@ public class visibileSoloSe : MonoBehaviour {
 		if (testo.text.Length>7){
 			if (testo.text.Substring(0,5) == "aumen" || testo.text.Substring(0,5)=="incre" )
 			{
-                if (PlayerPrefs.GetInt("Lingua") == 1)
+                if (PlayerPrefs.GetInt("Lingua") == (int)LANGUAGE.ITALIAN)
                 {
                     GetComponent<TextMesh>().text = text;
                 }

@@ -61,7 +61,7 @@ public class FacebookTests : ProvaDiScena
     [Fact]
     public void CondividereIlGiocoDaVentiCrediti()
     {
-        PlayerPrefs.SetInt("Lingua", 2);
+        PlayerPrefs.SetInt("Lingua", (int)LANGUAGE.ENGLISH);
         Accedi();
         Scena(() => Bottone("Condividi", 0, 0).AddComponent<CondividiFB>());
 
@@ -75,7 +75,7 @@ public class FacebookTests : ProvaDiScena
     [Fact]
     public void CondividereIlPunteggioPubblicaLUltimaPartita()
     {
-        PlayerPrefs.SetInt("Lingua", 1);
+        PlayerPrefs.SetInt("Lingua", (int)LANGUAGE.ITALIAN);
         PlayerPrefs.SetInt("UltimaPartita", 1234);
         Accedi();
         Scena(() => Bottone("Punteggio", 0, 0).AddComponent<CondividiPunteggio>().infinito = true);

@@ -69,9 +69,9 @@ public class LinguaTests : ProvaDiScena
     public void AlPrimoAvvioLaLinguaVieneDalSistemaEITestiLaSeguono()
     {
         PrimoAvvio(SystemLanguage.Italian);
-        Assert.Equal(1, PlayerPrefs.GetInt("Lingua"));
+        Assert.Equal((int)LANGUAGE.ITALIAN, PlayerPrefs.GetInt("Lingua"));
         PrimoAvvio(SystemLanguage.German);
-        Assert.Equal(1, PlayerPrefs.GetInt("Lingua"));
+        Assert.Equal((int)LANGUAGE.ITALIAN, PlayerPrefs.GetInt("Lingua"));
 
         TextMesh testo = null;
         Host.BuildScene(() =>

@@ -195,7 +195,7 @@ public class InventariTests : ProvaDiScena
     [Fact]
     public void LInfoMostraLaDescrizioneDelBonus()
     {
-        PlayerPrefs.SetInt("Lingua", 2);
+        PlayerPrefs.SetInt("Lingua", (int)LANGUAGE.ENGLISH);
         GameObject finestra = null;
         Host.BuildScene(() =>
         {

@@ -45,7 +45,7 @@ public class NegozioTests : ProvaDiScena
     public void IlLimiteDelMoltiplicatoreRaddoppiaPerIlSuoPrezzo()
     {
         PlayerPrefs.SetInt("Crediti", 20);
-        PlayerPrefs.SetInt("Lingua", 1);
+        PlayerPrefs.SetInt("Lingua", (int)LANGUAGE.ITALIAN);
         GameObject bottone = null;
         Host.BuildScene(() =>
         {

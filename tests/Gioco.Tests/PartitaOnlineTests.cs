@@ -13,21 +13,21 @@ public class PartitaOnlineTests : ProvaDiScena
 {
     static RealTimeMultiplayerClient Stanza { get { return PlayGamesPlatform.Instance.RealTime; } }
 
-    static byte[] Messaggio(char tipo, params byte[] dati)
+    static byte[] Messaggio(MessageType tipo, params byte[] dati)
     {
         return new byte[] { 1, (byte)tipo }.Concat(dati).ToArray();
     }
 
     static byte[] Aggiornamento(int punti)
     {
-        return Messaggio('U', BitConverter.GetBytes(punti).Concat(BitConverter.GetBytes(false)).ToArray());
+        return Messaggio(MessageType.AGGIORNAMENTO, BitConverter.GetBytes(punti).Concat(BitConverter.GetBytes(false)).ToArray());
     }
 
-    static List<byte[]> Mandati(char tipo) { return Stanza.Sent.Where(m => m[0] == 1 && m[1] == tipo).ToList(); }
+    static List<byte[]> Mandati(MessageType tipo) { return Stanza.Sent.Where(m => m[0] == 1 && m[1] == (byte)tipo).ToList(); }
 
     public PartitaOnlineTests()
     {
-        PlayerPrefs.SetInt("Lingua", 1);
+        PlayerPrefs.SetInt("Lingua", (int)LANGUAGE.ITALIAN);
         PlayGamesPlatform.Activate().PlayerName = "Mario";
         Social.localUser.Authenticate(null);
         Host.RegisterScene("Online", () => new GameObject("Script", typeof(AvviaPartitaOnline)));
@@ -102,7 +102,7 @@ public class PartitaOnlineTests : ProvaDiScena
     void Pronti()
     {
         Host.Tap(GameObject.Find("AvviaPartita"));
-        Stanza.ReceiveFromOpponent(Messaggio('P'));
+        Stanza.ReceiveFromOpponent(Messaggio(MessageType.PRONTO));
         Host.Run(0.7f);
     }
 
@@ -147,29 +147,29 @@ public class PartitaOnlineTests : ProvaDiScena
     public void NellaLobbySiScambianoINomiEQuandoSonoProntiEntrambiSiGioca()
     {
         EntraNellaStanza();
-        Assert.Equal("Mario", Encoding.ASCII.GetString(Mandati('N')[0], 2, 5));
+        Assert.Equal("Mario", Encoding.ASCII.GetString(Mandati(MessageType.NOME)[0], 2, 5));
 
-        Stanza.ReceiveFromOpponent(Messaggio('N', Encoding.ASCII.GetBytes("Luigi")));
+        Stanza.ReceiveFromOpponent(Messaggio(MessageType.NOME, Encoding.ASCII.GetBytes("Luigi")));
         Host.Step();
         Assert.Equal("Mario VS. Luigi", GameObject.Find("Partecipanti").GetComponent<TextMesh>().text);
 
         Host.Tap(GameObject.Find("AvviaPartita"));
         Assert.Equal(1, PlayerPrefs.GetInt("NumeroPartitaOnline"));
-        Assert.NotEmpty(Mandati('P'));
+        Assert.NotEmpty(Mandati(MessageType.PRONTO));
         Host.Run(1);
         Assert.Equal("SchermataOnline", Application.loadedLevelName);
 
-        Stanza.ReceiveFromOpponent(Messaggio('P'));
+        Stanza.ReceiveFromOpponent(Messaggio(MessageType.PRONTO));
         Host.Run(0.7f);
         Assert.Equal("PartitaOnline", Application.loadedLevelName);
-        Assert.True(BitConverter.ToBoolean(Mandati('G').Last(), 2));
+        Assert.True(BitConverter.ToBoolean(Mandati(MessageType.IN_GIOCO).Last(), 2));
     }
 
     // Anche in inglese, un secondo tocco mentre si aspetta l'avversario non conta un'altra partita.
     [Fact]
     public void InIngleseUnSecondoToccoInAttesaNonContaUnAltraPartita()
     {
-        PlayerPrefs.SetInt("Lingua", 2);
+        PlayerPrefs.SetInt("Lingua", (int)LANGUAGE.ENGLISH);
         EntraNellaStanza();
         Host.Tap(GameObject.Find("AvviaPartita"));
         Host.Tap(GameObject.Find("AvviaPartita"));
@@ -192,7 +192,7 @@ public class PartitaOnlineTests : ProvaDiScena
         Host.Run(3.1f);
         Assert.Equal(" ", stato.text);
         Tocca(g, "44", "14");
-        Assert.Equal(2, BitConverter.ToInt32(Mandati('U').Last(), 2));
+        Assert.Equal(2, BitConverter.ToInt32(Mandati(MessageType.AGGIORNAMENTO).Last(), 2));
 
         Stanza.ReceiveFromOpponent(Aggiornamento(1500));
         Host.Step();
@@ -201,11 +201,11 @@ public class PartitaOnlineTests : ProvaDiScena
         Assert.Same(g.disvantaggio, GameObject.Find("PuntiMiei").GetComponent<TextMesh>().font);
 
         Host.Run(60);
-        Assert.NotEmpty(Mandati('A'));
+        Assert.NotEmpty(Mandati(MessageType.FINE_PARTITA));
         Assert.Equal("2", PlayerPrefs.GetString("PartitaOnlineMio1"));
         Assert.Equal("SchermataOnline", Application.loadedLevelName);
 
-        Stanza.ReceiveFromOpponent(Messaggio('A', BitConverter.GetBytes(789f).Concat(BitConverter.GetBytes(false)).ToArray()));
+        Stanza.ReceiveFromOpponent(Messaggio(MessageType.FINE_PARTITA, BitConverter.GetBytes(789f).Concat(BitConverter.GetBytes(false)).ToArray()));
         Assert.Equal(1500, int.Parse(PlayerPrefs.GetString("PartitaOnlineSuo1").Replace(",", "").Replace(".", "")));
         Assert.False(MultiplayerController.Instance.avversarioInGioco);
     }
@@ -230,7 +230,7 @@ public class PartitaOnlineTests : ProvaDiScena
         Assert.Null(GameObject.Find("AvviaPartita"));
 
         Host.Tap(GameObject.Find("RiavviaPartita"));
-        Stanza.ReceiveFromOpponent(Messaggio('P'));
+        Stanza.ReceiveFromOpponent(Messaggio(MessageType.PRONTO));
         Host.Run(0.7f);
         Assert.Equal("DiPassaggioOnline", Application.loadedLevelName);
         Assert.Equal(2, PlayerPrefs.GetInt("Crediti"));
@@ -268,7 +268,7 @@ public class PartitaOnlineTests : ProvaDiScena
         Assert.False(finestra.activeSelf);
 
         // esce a metà di una partita
-        Stanza.ReceiveFromOpponent(Messaggio('G', BitConverter.GetBytes(true)));
+        Stanza.ReceiveFromOpponent(Messaggio(MessageType.IN_GIOCO, BitConverter.GetBytes(true)));
         Stanza.OpponentLeaves();
         Host.Step();
         Assert.True(finestra.activeSelf);

@@ -25,7 +25,7 @@ public class RegistrazioneTests : ProvaDiScena
         Assert.True(Everyplay.IsRecording());
         Assert.False(Everyplay.IsPaused());
 
-        PlayerPrefs.SetInt("Lingua", 2);
+        PlayerPrefs.SetInt("Lingua", (int)LANGUAGE.ENGLISH);
         PlayerPrefs.SetString("UltimaPartitaEveryplay", "42");
         SchermataSconfittaTests.Schermata(true);
         Assert.False(Everyplay.IsRecording());

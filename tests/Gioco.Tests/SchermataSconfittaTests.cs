@@ -61,7 +61,7 @@ public class SchermataSconfittaTests : ProvaDiScena
     [Fact]
     public void IlSuggerimentoSegueLaPartitaGiocata()
     {
-        PlayerPrefs.SetInt("Lingua", 1);
+        PlayerPrefs.SetInt("Lingua", (int)LANGUAGE.ITALIAN);
         PlayerPrefs.SetFloat("SUGGTempo", 10);
         TextMesh breve = null, lunga = null;
         Host.BuildScene(() => breve = new GameObject("Suggerimento", typeof(TextMesh), typeof(Suggerimento)).GetComponent<TextMesh>());

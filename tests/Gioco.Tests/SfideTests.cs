@@ -39,7 +39,7 @@ public class SfideTests : ProvaDiScena
     // Le carte delle sfide 5, 6 e 7 al primo avvio: la 5 è aperta, la 6 bloccata.
     static Scorri Carte()
     {
-        PlayerPrefs.SetInt("Lingua", 1);
+        PlayerPrefs.SetInt("Lingua", (int)LANGUAGE.ITALIAN);
         Scorri scorri = null;
         Host.BuildScene(() =>
         {

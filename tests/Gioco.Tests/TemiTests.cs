@@ -159,7 +159,7 @@ public class SfondoInPartitaTests : ProvaDiScena
         Assert.Same(senzaAlpha, cinque.GetComponent<SpriteRenderer>().sprite);
         Assert.Equal(new Vector3(1, 0, 5), cinque.transform.position);
 
-        PlayerPrefs.SetInt("SfondoDinamico", 1);
+        PlayerPrefs.SetInt("SfondoDinamico", (int)E_SI_NO.SI);
         Tocca(g, "44");
         Casella(g, "14").GetComponent<SpriteRenderer>().sprite = g.spriteMolti;
         Tocca(g, "14");
